@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-namespace fendeVex
+namespace iShop4POS
 {
     /// <summary>
     /// 收银员改密码窗体

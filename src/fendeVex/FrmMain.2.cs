@@ -4,13 +4,13 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
-using fendeVex.MODEL;
+using iShop4POS.MODEL;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Resources;
 using System.Management;
 using System.Media;
 
-namespace fendeVex
+namespace iShop4POS
 {
     public partial class FrmMain : Form
     {

@@ -8,11 +8,9 @@ using System.Drawing.Design;
 using System.Data.SqlClient;
 using System.Net.Sockets;
 
-using fendeVex.MODEL;
-using fendeVex.RefClass;
-using fendeVex.DBUtility;
+using iShop4POS.MODEL;
 
-namespace fendeVex
+namespace iShop4POS
 {
     public partial class FrmMain : Form
     {
@@ -106,7 +104,7 @@ namespace fendeVex
                         {
                             try
                             {
-                                t_rm_vip_info tmpVipInfo = fendeVex.Commen.CommonMethod.GetVipInfo(vipno, false, RetailGlobal.VipdctType);
+                                t_rm_vip_info tmpVipInfo = iShop4POS.Commen.CommonMethod.GetVipInfo(vipno, false, RetailGlobal.VipdctType);
                                 if (tmpVipInfo != null)
                                 {
                                     _vipInfo.card_id = tmpVipInfo.card_id;

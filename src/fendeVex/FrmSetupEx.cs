@@ -5,12 +5,11 @@ using System.IO.Ports;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using fendeVex.Devices;
-using fendeVex.BLL;
-using fendeVex.MODEL;
+using iShop4POS.BLL;
+using iShop4POS.MODEL;
 
 
-namespace fendeVex
+namespace iShop4POS
 {
     public partial class FrmSetupEx : FrmBase
     {

@@ -6,13 +6,10 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using eltaFen4Retail.ClientBasic;
-using Interop.MSCommLib;
-using fendeVex.MODEL;
-using fendeVex.Commen;
-using SSI;
+using iShop4POS.MODEL;
+using iShop4POS.Commen;
 
-namespace fendeVex
+namespace iShop4POS
 {
     public class FrmVipDec : FrmBase
     {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-namespace fendeVex
+namespace iShop4POS
 {
     /// <summary>
     /// FrmVipSelect 会员或者储值卡查询界面

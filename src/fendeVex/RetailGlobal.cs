@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Siss.Common.XML;
-using fendeVex.MODEL;
-using fendeVex.BLL;
-using fendeVex.Device;
+using iShop4POS.MODEL;
+using iShop4POS.BLL;
+using iShop4POS.Device;
 
-namespace fendeVex
+namespace iShop4POS
 {
     /// <summary>
     /// Process-wide settings and runtime state for the checkout terminal. All members are static,

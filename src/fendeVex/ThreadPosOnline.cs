@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-namespace fendeVex
+namespace iShop4POS
 {
     public class ThreadPosOnline
     {

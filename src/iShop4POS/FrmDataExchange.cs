@@ -6,7 +6,6 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
-using SISS.Common;
 
 namespace iShop4POS
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using iShop4POS.BLL;
 using iShop4POS.MODEL;
 using Microsoft.Win32;
-using SISS.Common;
 using System.Text.RegularExpressions;
 using System.Net.NetworkInformation;
 

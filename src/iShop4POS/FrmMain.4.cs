@@ -6,14 +6,8 @@ namespace iShop4POS
     using System.Drawing.Printing;
     using System.Windows.Forms;
     using iShop4POS.MODEL;
-    using SISS.Common;
-    using SISS.Common.Commerce;
-    using SISS.Common.Core;
-    using SISS.Common.Text;
-    using SISS.Common.CommonUI;
     using System.Text;
     using System.Management;
-    using iShop4POS.SERVICE;
 
     public partial class FrmMain : Form
     {

@@ -5,13 +5,9 @@ using System.Windows.Forms;
 using System.Web.Services;
 using System.Resources;
 using System.Management;
-using AlriRo.POS.EDU.Core;
-using iShop4POS.COMMON;
 using iShop4POS.MODEL;
 using iShop4POS.DAL;
 using iShop4POS.BLL;
-using iShop4POSSrv;
-using DataControlWin;
 
 namespace iShop4POS
 {

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using iShop4POS.BLL;
 using iShop4POS.Commen;
 using iShop4POS.MODEL;
-using EVMETOR.Common;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Timer = System.Windows.Forms.Timer;
 

@@ -5,13 +5,6 @@ using System.Windows.Forms;
 
 using iShop4POS.DAL;
 using iShop4POS.MODEL;
-using iShop4POS.DAO;
-using SISS.UI;
-using SISS.DB;
-using SISS.PRJ;
-using SISS.WF;
-using SISS.GFC;
-using SISS.SE;
 
 namespace iShop4POS
 {

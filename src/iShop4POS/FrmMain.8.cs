@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using iShop4POS.Commen;
-using iShop4POS.Model;
 using iShop4POS.MODEL;
 
 namespace iShop4POS

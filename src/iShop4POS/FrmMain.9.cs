@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using System;
 using System.Collections.Generic;
-using HSGCore;
-using ControlLib;
-using SIS.SystemLayer;
 
 namespace iShop4POS
 {

@@ -3,17 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Timers;
-using iShop4POS.BIZ;
-using iShop4POS.Biz;
-using iShop4POS.CONSTANT;
 using iShop4POS.DAL;
 using iShop4POS.MODEL;
-using iShop4POS.UTIL;
-using EvlenorUtil.Collections;
-using EvlenorUtil.Debug;
-using EvlenorUtil.Util;
-using iShop4POS.CommUtil;
-using SISS.Common;
 using Timer = System.Windows.Forms.Timer;
 
 namespace iShop4POS

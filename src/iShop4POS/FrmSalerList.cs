@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using MessageEvent;
-using SMG;
-using SM4POS.Common;
-using iShop4POS.Common;
 
 namespace iShop4POS
 {

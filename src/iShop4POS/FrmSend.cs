@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using iShop4POS.BLL;
 using iShop4POS.MODEL;
-using iShop4POS.Common;
 using System.Data;
 
 namespace iShop4POS

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
-using iShop4POS.DAO;
-using iShop4POS.Helpers;
-using iShop4POS.Modules;
 using iShop4POS.MODEL;
-using iShop4POS.Services;
 using iShop4POS.Properties;
 namespace iShop4POS
 {

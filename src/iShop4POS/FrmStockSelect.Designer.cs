@@ -1,4 +1,3 @@
-using SMG;
 
 namespace iShop4POS
 {

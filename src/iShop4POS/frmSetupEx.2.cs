@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Data.SQLite;
 
-using SIMMOD22LCD;
-using SICRM03KP;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace iShop4POS

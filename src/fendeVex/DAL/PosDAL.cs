@@ -1,12 +1,10 @@
 using System;
 using System.Linq;
 using System.Text;
-using fendeVex.Common;
-using fendeVex.DBUtility.IDBHelper;
 using System.Data.SQLite;
 using System.Data.Common;
 
-namespace fendeVex.DAL
+namespace iShop4POS.DAL
 {
     public partial class PosDal:DalBase
     {

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using fendeVex.MODEL;
+using iShop4POS.MODEL;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 
-namespace fendeVex.DAL
+namespace iShop4POS.DAL
 {
     /// <summary>
     /// POS机小票数据处理

@@ -1,9 +1,9 @@
-namespace fendeVex.Device
+namespace iShop4POS.Device
 {
     using System;
     using System.Text;
     using System.Threading;
-    using fendeVex.MODEL;
+    using iShop4POS.MODEL;
     using System.Windows.Forms;
 
     public class CustDisplay : IDisposable

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing;
-using fendeVex.MODEL;
+using iShop4POS.MODEL;
 
-namespace fendeVex.Device
+namespace iShop4POS.Device
 {
     /// <summary>
     /// Prints a list of receipt lines on a named Windows printer. Each print job reads the list

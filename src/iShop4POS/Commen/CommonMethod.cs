@@ -2,16 +2,9 @@ using System;
 using System.Data;
 using iShop4POS.BLL;
 using iShop4POS.MODEL;
-using iShop4POS.Frame;
 using System.Xml.Serialization;
 using Microsoft.Win32;
-using iShop4POS.UIControls.ShiharaiWindow;
-using iShop4POS.UIControls;
-using iShop4POS.OperationTypes;
-using iShop4POS.BLL.Local;
-using SiSd;
 using System.Management;
-using SISS.Common;
 
 namespace iShop4POS.Commen
 {

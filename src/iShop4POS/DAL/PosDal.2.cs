@@ -7,7 +7,6 @@ using System.Collections.Generic;
 
 using iShop4POS;
 using iShop4POS.MODEL;
-using iShop4POS.IDAL;
 using System.Text;
 
 namespace iShop4POS.DAL

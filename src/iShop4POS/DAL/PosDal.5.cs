@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Net.Sockets;
 
-using iShop4POS.Function;
 using iShop4POS.MODEL;
 
 namespace iShop4POS.DAL

@@ -15,7 +15,7 @@ namespace iShop4POS.DAL
 {
     //Summary:
     //     POS机数据库操作类 
-    public class PosDal : DalBase
+    public partial class PosDal : DalBase
     {
         //Summary:
         //     获取流水商品信息 

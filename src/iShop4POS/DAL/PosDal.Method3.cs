@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SQLite;
 
 using System.Collections.Generic;
-using SQLHelpper;
 
 
 using System.Security.Cryptography;

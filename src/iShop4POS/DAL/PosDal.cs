@@ -2,7 +2,6 @@ namespace iShop4POS.DAL {
     using System;
     using System.Data.SQLite;
     using System.Text;
-    using iShop4POS.DbHelperSQLite;
 
     /// <summary>
     ///商品、基本数据、负责同步数据的实体类

@@ -1,5 +1,4 @@
 using iShop4POS.MODEL;
-
 namespace iShop4POS.MODEL
 {
 	//Table:t_bd_item_cls     Columns:item_clsno,item_clsname,item_flag,cls_parent,display_flag

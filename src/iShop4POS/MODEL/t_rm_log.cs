@@ -1,5 +1,4 @@
 using System;
-
 namespace iShop4POS.MODEL
 {
     //Table:t_rm_log     Columns:flow_id,shift_no,cashier_id,cashier_name,oper_date,cash_no,flow_no,record_type,record_descrip,other1,com_flag

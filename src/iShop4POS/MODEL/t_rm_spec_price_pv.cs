@@ -1,5 +1,4 @@
 using System;
-
 namespace iShop4POS.MODEL
 {
 	/// <summary>
