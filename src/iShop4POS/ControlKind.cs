@@ -20,6 +20,7 @@ namespace iShop4POS
         CHG = 2,
         LOOK= 3,
         CMD = 99,
+        NORMAL = PLU, Begin = PLU, NOR = PLU, NO = PLU, Idle = PLU, NOP = PLU, Reading = PLU, START = PLU, ADD = PLU, // 录入商品状态的其他写法
     }
     
     /// <summary>

@@ -24,12 +24,12 @@ namespace iShop4POS.DAL
         private SQLiteConnection _dbPosSale = new SQLiteConnection();
 
         //本地数据文件
-        private string _dbPosItemFileName = Application.StartupPath + @"\item.db";
+        private string _dbPosItemFileName = Path.Combine(Application.StartupPath, "item.db");
         /// <summary>
         /// Both files sit next to the executable, so the program folder has to be writable for the
         /// files to be created.
         /// </summary>
-        private string _dbPosSaleFileName = Application.StartupPath + @"\sale.db";
+        private string _dbPosSaleFileName = Path.Combine(Application.StartupPath, "sale.db");
 
         /// <summary>
         /// Exposes the item.db helper itself, so callers share the connection this class opens and
