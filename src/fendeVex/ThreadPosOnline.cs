@@ -49,7 +49,18 @@ namespace iShop4POS
 
         public void doWork()
         {
-           
+            // 每 30 秒测一次总部连接，状态变化时记日志；IsWorking 置 false 时退出
+            this._isWorking = true;
+            while (this._isWorking)
+            {
+                bool online = RetailGlobal.ServerBll.TestConnection();
+                if (online != ThreadPosOnline.IsOnline)
+                {
+                    WriteLog(online ? "online" : "offline " + RetailGlobal.ErrMsg);
+                }
+                ThreadPosOnline.IsOnline = online;
+                System.Threading.Thread.Sleep(30000);
+            }
         }
 
         public void WriteLog(String message)

@@ -488,9 +488,9 @@ namespace iShop4POS
 				//本地文件路径
 				string file = _zipPath + "\\" + fileName.ToString();
 				// The resolved local path must lie inside the zip folder, so a name with ".." or a
-				// rooted path is rejected before any request is made. The trailing "\" stops a
+				// rooted path is rejected before any request is made. The trailing separator stops a
 				// sibling folder such as "zip2" from matching the prefix "zip".
-				string zipRoot = Path.GetFullPath(_zipPath).TrimEnd('\\') + "\\";
+				string zipRoot = Path.GetFullPath(_zipPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 				if (!Path.GetFullPath(file).StartsWith(zipRoot, StringComparison.OrdinalIgnoreCase))
 				{
 					throw new Exception("文件名无效！");

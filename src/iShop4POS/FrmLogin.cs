@@ -651,6 +651,13 @@ namespace iShop4POS
                 }
             }
 
+            // F2 登录：先下载资料
+            if (_isEnterToDownloadData)
+            {
+                _isEnterToDownloadData = false;
+                new FrmDataExchange(false, false).ShowDialog();
+            }
+
             SetupSelectedEnter();
         }
 

@@ -31,7 +31,7 @@ namespace iShop4POS
                 GvSaleFlow.Focus();
             }
 
-            PictureBox pic = sender as PictureBox;
+            Control pic = sender as Control;
             if (pic == null) return;
 
             string strTag = SIString.TryStr(pic.Tag).Trim();

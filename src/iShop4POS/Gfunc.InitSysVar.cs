@@ -171,6 +171,8 @@ namespace iShop4POS
                 rw.Init(rwPort, SIString.TryInt(GetLocalSysParam("vip", "vip_baud", "9600", ini), 9600), "");
                 RetailGlobal.CardReadWirter = rw;
             }
+            // 装了读卡器才收 IC 储值卡
+            RetailGlobal.VipSavCardType = RetailGlobal.CardReadWirter != null ? "IC卡" : "NONE";
             #endregion
         }
     }

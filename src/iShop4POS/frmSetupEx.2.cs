@@ -283,7 +283,7 @@ namespace iShop4POS
             // breaks loading here. The same key is read again in GetPosPrinterSettings.
             strValue = Gfunc.GetLocalSysParam("pos", "emptyline", "6", RetailGlobal.InitFile);
             numEmptyline.Value = Convert.ToDecimal(strValue);
-            cbbPrtSISS.Checked = Gfunc.GetLocalSysParam("pos", "pos_prn_siss", "1", RetailGlobal.InitFile) == "1";
+            cbbPrtEVMETOR.Checked = Gfunc.GetLocalSysParam("pos", "pos_prn_siss", "1", RetailGlobal.InitFile) == "1";
             return true;
         }
 
@@ -302,7 +302,7 @@ namespace iShop4POS
             Gfunc.SetLocalSysParam("pos", "pos_prn_chg", chkPosPrintChg.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "pos_prn_other_zl", cbbPayOtherZh.Checked ? "1" : "0", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("pos", "emptyline", numEmptyline.Value.ToString(), RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "pos_prn_siss", cbbPrtSISS.Checked ? "1" : "0", RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "pos_prn_siss", cbbPrtEVMETOR.Checked ? "1" : "0", RetailGlobal.InitFile);
             return true;
         }
 

@@ -85,13 +85,13 @@ namespace iShop4POS.Tests
         [Fact]
         public void IniFile_RoundTripsSettings()
         {
-            Assert.Equal("dflt", Gfunc.GetLocalSysParam("pos", "posid", "dflt", RetailGlobal.InitFile));
-            Gfunc.SetLocalSysParam("pos", "posid", "07", RetailGlobal.InitFile);
+            Assert.Equal("dflt", Gfunc.GetLocalSysParam("pos", "testkey", "dflt", RetailGlobal.InitFile));
+            Gfunc.SetLocalSysParam("pos", "testkey", "07", RetailGlobal.InitFile);
             Gfunc.SetLocalSysParam("ports", "COM1", "/tmp/com1", RetailGlobal.InitFile);
-            Gfunc.SetLocalSysParam("pos", "posid", "08", RetailGlobal.InitFile);
-            Assert.Equal("08", Gfunc.GetLocalSysParam("pos", "posid", "dflt", RetailGlobal.InitFile));
+            Gfunc.SetLocalSysParam("pos", "testkey", "08", RetailGlobal.InitFile);
+            Assert.Equal("08", Gfunc.GetLocalSysParam("pos", "testkey", "dflt", RetailGlobal.InitFile));
             Assert.Equal("/tmp/com1", Gfunc.GetLocalSysParam("ports", "COM1", "", RetailGlobal.InitFile));
-            Assert.Equal("dflt", Gfunc.GetLocalSysParam("ports", "posid", "dflt", RetailGlobal.InitFile));
+            Assert.Equal("dflt", Gfunc.GetLocalSysParam("ports", "testkey", "dflt", RetailGlobal.InitFile));
         }
 
         [Fact]

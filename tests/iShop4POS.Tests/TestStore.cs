@@ -21,11 +21,31 @@ namespace iShop4POS.Tests
             SQLiteConnection.ClearAllPools();
             foreach (string name in new[] { "item.db", "sale.db" })
                 File.Delete(Path.Combine(Application.StartupPath, name));
-            RetailGlobal.InitFile = Path.Combine(Path.GetTempPath(), "ishop4pos-test-" + Guid.NewGuid().ToString("N") + ".ini");
-            RetailGlobal.BranchNo = "0001";
-            RetailGlobal.PosId = "01";
+            string ini = Path.Combine(Path.GetTempPath(), "ishop4pos-test-" + Guid.NewGuid().ToString("N") + ".ini");
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(TestStore).Assembly.Location), "iShop4POS.ini"), ini);
             RetailGlobal.CashierNo = string.Empty;
-            RetailGlobal.Bll.dbOpen();
+            Program.Init(ini);
+        }
+
+        /// <summary>
+        /// The office stand-in's database (tests/run starts it with HEADOFFICE_DATA), for changes made at the office.
+        /// </summary>
+        public static string OfficeDb
+        {
+            get { return Path.Combine(Environment.GetEnvironmentVariable("HEADOFFICE_DATA") ?? string.Empty, "headoffice.db"); }
+        }
+
+        /// <summary>
+        /// Runs the data download as the program does (FrmDataExchange, automatic), until the form closes.
+        /// </summary>
+        public static void Download(bool isAll)
+        {
+            FrmDataExchange frm = new FrmDataExchange(true, isAll);
+            Timer guard = new Timer { Interval = 60000 };
+            guard.Tick += (s, e) => { guard.Stop(); frm.Close(); };
+            guard.Start();
+            Application.Run(frm);
+            guard.Stop();
         }
 
         /// <summary>
