@@ -182,13 +182,14 @@ namespace iShop4POS
         #region 按键
 
         /// <summary>
-        /// 按键转成 t_rm_function.pos_key 的写法：字母小写、符号、f1..f12；不认识的键返回空串
+        /// 按键转成 t_rm_function.pos_key 的写法：字母小写、数字、符号、f1..f12；不认识的键（如回车）返回空串
         /// </summary>
         public static string ParseKeyCode(bool shift, Keys key)
         {
             if (key >= Keys.A && key <= Keys.Z) return ((char)('a' + (key - Keys.A))).ToString();
             if (key >= Keys.F1 && key <= Keys.F12) return "f" + (key - Keys.F1 + 1).ToString();
-            if (shift && key >= Keys.D0 && key <= Keys.D9) return ")!@#$%^&*(".Substring(key - Keys.D0, 1);
+            if (key >= Keys.D0 && key <= Keys.D9) return shift ? ")!@#$%^&*(".Substring(key - Keys.D0, 1) : ((char)('0' + (key - Keys.D0))).ToString();
+            if (key >= Keys.NumPad0 && key <= Keys.NumPad9) return ((char)('0' + (key - Keys.NumPad0))).ToString();
             switch (key)
             {
                 case Keys.Multiply: return "*";

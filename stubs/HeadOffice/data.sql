@@ -615,14 +615,14 @@ insert into t_bd_item_cls(item_clsno,item_clsname,item_flag,cls_parent,display_f
 insert into t_bd_item_brand(item_brand,item_brandname,item_flag,display_flag) values('B01','清泉','0','1');
 insert into t_bd_item_brand(item_brand,item_brandname,item_flag,display_flag) values('B02','洁白','0','1');
 
-insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
-  values('10001','6900000000011','矿泉水550ml','矿泉水','0101','B01','清泉','个','550ml',1.2,2.0,2.0,1.8,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,2.0,'0');
-insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
-  values('10002','6900000000028','橙汁1L','橙汁','0101','B01','清泉','个','1L',5.0,8.5,8.5,8.0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,8.5,'0');
-insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
-  values('20001','6900000000035','牙膏120g','牙膏','02','B02','洁白','个','120g',6.0,12.0,12.0,11.0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,12.0,'0');
-insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
-  values('90001','6900000000042','饮料组合装','组合装','0101','B01','清泉','套','',6.0,9.9,9.9,9.5,'1','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,9.9,'0');
+insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
+  values('10001','6900000000011','矿泉水550ml','矿泉水','0101','B01','清泉','个','550ml',1.2,2.0,2.0,1.8,0,0,0,0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,2.0,'0');
+insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
+  values('10002','6900000000028','橙汁1L','橙汁','0101','B01','清泉','个','1L',5.0,8.5,8.5,8.0,0,0,0,0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,8.5,'0');
+insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
+  values('20001','6900000000035','牙膏120g','牙膏','02','B02','洁白','个','120g',6.0,12.0,12.0,11.0,0,0,0,0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,12.0,'0');
+insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
+  values('90001','6900000000042','饮料组合装','组合装','0101','B01','清泉','套','',6.0,9.9,9.9,9.5,0,0,0,0,'1','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,9.9,'0');
 
 insert into t_bd_item_barcode(item_no,item_barcode) values('10001','6900000000011');
 insert into t_bd_item_barcode(item_no,item_barcode) values('10002','6900000000028');
@@ -632,11 +632,11 @@ insert into t_bd_item_barcode(item_no,item_barcode) values('90001','690000000004
 insert into t_bd_item_combsplit(comb_item_no,item_no,item_qty,relation_px) values('90001','10001',2,'1');
 insert into t_bd_item_combsplit(comb_item_no,item_no,item_qty,relation_px) values('90001','10002',1,'1');
 
-insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','10001',1.2,2.0,2.0,1.8,2.0,1.8,1.8,1.8,1.8,'','1');
-insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','10002',5.0,8.5,8.5,8.0,8.5,8.0,8.0,8.0,8.0,'','1');
-insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','20001',6.0,12.0,12.0,11.0,12.0,11.0,11.0,11.0,11.0,'','1');
-insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','90001',6.0,9.9,9.9,9.5,9.9,9.5,9.5,9.5,9.5,'','1');
-insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0002','10001',1.2,2.2,2.2,2.0,2.2,2.0,2.0,2.0,2.0,'','1');
+insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','10001',1.2,2.0,2.0,1.8,2.0,1.8,1.8,1.8,1.8,'','0');
+insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','10002',5.0,8.5,8.5,8.0,8.5,8.0,8.0,8.0,8.0,'','0');
+insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','20001',6.0,12.0,12.0,11.0,12.0,11.0,11.0,11.0,11.0,'','0');
+insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0001','90001',6.0,9.9,9.9,9.5,9.9,9.5,9.5,9.5,9.5,'','0');
+insert into t_pc_branch_price(branch_no,item_no,price,base_price,sale_price,vip_price,scheme_price,vip_price2,vip_price3,vip_price4,vip_price5,price_list,sale_flag) values('0002','10001',1.2,2.2,2.2,2.0,2.2,2.0,2.0,2.0,2.0,'','0');
 
 -- 促销：橙汁特价 7.50（PS，货号范围 I，每天）
 insert into t_rm_plan_rule(rule_no,range_flag,rule_describe,rule_condition,rule_result,plu_flag) values('PS','I','单品特价','T2','R1','0');
