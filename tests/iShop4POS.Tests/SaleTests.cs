@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using iShop4POS;
 using iShop4POS.MODEL;
@@ -46,6 +47,30 @@ namespace iShop4POS.Tests
 
             Ui.Type(_main, "u");      // "can" sits on the key u
             Assert.Empty(Lines);
+        }
+
+        [Fact]
+        public void SaleTakesCash_SavesTheBillAndPrintsTheReceipt()
+        {
+            string receipt = Path.Combine(Path.GetTempPath(), "receipt-" + Guid.NewGuid().ToString("N") + ".out");
+            Gfunc.SetLocalSysParam("ports", "COM1", receipt, RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "PrinterName", "Epson TM88III", RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "PrinterPort", "COM1", RetailGlobal.InitFile);
+            Gfunc.InitSysVar();
+            string flowNo = Gfunc.GetFlowNo();
+
+            Ui.Type(_main, FirstItem(), Keys.Enter);
+            decimal total = Ui.Call<decimal>(_main, "GetTotalAmt");
+            Ui.Type(_main, "", Keys.Add);                 // tot
+            Ui.Type(_main, "100", Keys.Enter);            // cash
+            Assert.Empty(Ui.Unanswered);
+
+            List<t_rm_payflow> pays = RetailGlobal.Bll.GetListPayFlow(RetailGlobal.BranchNo, flowNo);
+            Assert.Contains(pays, p => p.pay_way == "RMB" && p.pay_amount == total);
+            Assert.Equal(total, RetailGlobal.Bll.GetListSaleFlow(RetailGlobal.BranchNo, flowNo)[0].sale_money);
+            string printed = File.ReadAllText(receipt);
+            Assert.Contains(flowNo, printed);
+            Assert.Contains(total.ToString("0.00"), printed);
         }
 
         private static string FirstItem()
