@@ -19,12 +19,17 @@ namespace iShop4POS
 
         #region 构造
 
+        /// <summary>
+        /// 触摸按钮不取焦点，键盘输入始终由主窗体处理
+        /// </summary>
         public ButtonForPos()
         {
+            SetStyle(ControlStyles.Selectable, false);
         }
 
         public ButtonForPos(System.ComponentModel.IContainer container) : base(container)
         {
+            SetStyle(ControlStyles.Selectable, false);
         }
 
         #endregion
