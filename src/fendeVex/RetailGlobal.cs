@@ -1211,9 +1211,9 @@ namespace iShop4POS
         }
 
         /// <summary>
-        /// 退货屏蔽会员判断
+        /// 退货屏蔽会员判断（默认 "0"：不屏蔽）
         /// </summary>
-        static string _posRetVip;
+        static string _posRetVip = "0";
 
         public static string PosRetVip
         {
@@ -1244,9 +1244,9 @@ namespace iShop4POS
         }
 
         /// <summary>
-        /// 单品项最大销售个数
+        /// 单品项最大销售个数（默认 10000）
         /// </summary>
-        static long _maxSaleQty;
+        static long _maxSaleQty = 10000;
 
         public static long MaxSaleQty
         {

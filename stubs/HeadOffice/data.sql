@@ -546,15 +546,23 @@ create table t_rm_cusorder (
   );
 
 create table t_rm_fjybill (
-  com_no    integer primary key autoincrement,
-  flow_no   varchar(20) null,
-  branch_no varchar(8)  null,
-  item_no   varchar(40) null,
-  sale_qnty numeric(16,4) null,
-  sale_money numeric(16,4) null,
-  oper_id   varchar(6)  null,
-  oper_date datetime    null,
-  memo      varchar(60) null
+  com_no      integer primary key autoincrement,
+  flow_id     numeric     null,
+  flow_no     varchar(20) null,
+  branch_no   varchar(8)  null,
+  sell_way    varchar(1)  null,
+  sale_amount numeric(16,4) null,
+  pay_way     varchar(4)  null,
+  coin_no     varchar(4)  null,
+  coin_rate   numeric(16,4) null,
+  pay_amount  numeric(16,4) null,
+  oper_date   datetime    null,
+  oper_id     varchar(6)  null,
+  counter_no  varchar(4)  null,
+  sale_man    varchar(6)  null,
+  memo        varchar(60) null,
+  shift_no    varchar(4)  null,
+  posid       varchar(8)  null
   );
 
 create table t_sys_pos_version (
@@ -593,11 +601,11 @@ insert into t_sys_pos_status(flow_id,branch_no,pos_id,pos_mac,pos_desc,pos_store
   values(1,'0001','01','','一号门店01号机','0001','127.0.0.1','pos01','20240101',0,0,'0');
 
 -- 收银员：1001 管理员（全部权限，密码 1001），0001 收银员（部分权限，密码 0001）；oper_pw = Encrypt(密码)
--- cashier_grant：下标为 PosGrant 枚举值，'1' 允许
+-- cashier_grant：第 n 位（从 1 起）对应 PosGrant 编号 n，'1' 允许
 insert into t_sys_operator(oper_id,oper_name,oper_pw,oper_status,oper_type,branch_no,cashier_flag,data_grant,cashier_grant,limit_discount,save_discount,price_grant,cashier_dct_one,cashier_dct_all,discount_rate)
-  values('1001','管理员','5863585E','0','1','0001','1','1','0111111111111111111111111',0.5,0.5,'11111',100,200,0.5);
+  values('1001','管理员','5863585E','0','1','0001','1','1','1111111111111111111111110',0.5,0.5,'11111',100,200,0.5);
 insert into t_sys_operator(oper_id,oper_name,oper_pw,oper_status,oper_type,branch_no,cashier_flag,data_grant,cashier_grant,limit_discount,save_discount,price_grant,cashier_dct_one,cashier_dct_all,discount_rate)
-  values('0001','王收银','5963585E','0','2','0001','1','0','0000000111101001010110001',0.9,0.9,'00000',10,20,0.9);
+  values('0001','王收银','5963585E','0','2','0001','1','0','0000001111010010101100010',0.9,0.9,'00000',10,20,0.9);
 
 insert into t_rm_saleman(branch_no,sale_id,sale_name,sale_status,memo,return_rate,sale_duty,sale_duty_rate) values('0001','S01','赵营业员','0','',0,'',0);
 
@@ -650,6 +658,8 @@ insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_fla
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('CRD','0','银行卡',1,0,'1','1','');
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('SAV','0','储值卡',1,0,'1','0','');
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('SHP','0','购物券',1,0,'0','0','');
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('VIP','0','积分付款',1,0,'0','0','');
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('DJF','0','订金',1,0,'1','0','');
 
 -- 会员类型 01（九五折，可储值）；积分达 1000 九折
 insert into t_rm_vip_type(type_id,type_name,sale_way,discount,oper_id,oper_date,acc_flag,acc_amt,sale_amt,limit_times,card_type,ic_type,saving_flag,memo,price_type,item_flag,update_acc,update_amt)
@@ -658,9 +668,9 @@ insert into t_rm_vip_discount(vip_type,acc_num,acc_disc) values('01',1000,0.90);
 
 -- 会员：V0001 无储值；V0002 储值 500.00（residual_amt = Encrypt(金额×10000)），密码 123456（pass = Encrypt）
 insert into t_rm_vip_info(card_id,card_no,card_type,vip_name,vip_sex,vip_tel,mobile,social_id,bth_flag,birthday,vip_start_date,vip_end_date,sav_start_date,sav_end_date,use_num,save_amt,residual_amt,consum_amt,consum_count,card_status,now_acc_num,acc_num,dec_num,branch_no,oper_date,pass,com_flag)
-  values('V0001','80000001','01','陈一','男','020-2000001','13800000001','440100199001010011','0','1990-01-01 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00',0,0,'',0,0,'0',120,120,0,'0001','2024-01-01 00:00:00','','0');
+  values('V0001','80000001','01','陈一','男','020-2000001','13800000001','440100199001010011','0','1990-01-01 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00',1,0,'',0,0,'0',120,120,0,'0001','2024-01-01 00:00:00','','0');
 insert into t_rm_vip_info(card_id,card_no,card_type,vip_name,vip_sex,vip_tel,mobile,social_id,bth_flag,birthday,vip_start_date,vip_end_date,sav_start_date,sav_end_date,use_num,save_amt,residual_amt,consum_amt,consum_count,card_status,now_acc_num,acc_num,dec_num,branch_no,oper_date,pass,com_flag)
-  values('V0002','80000002','01','林二','女','020-2000002','13800000002','440100199202020022','0','1992-02-02 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00',0,500,'5C63585F400460',0,0,'0',1500,1500,0,'0001','2024-01-01 00:00:00','58615B5B4502','0');
+  values('V0002','80000002','01','林二','女','020-2000002','13800000002','440100199202020022','0','1992-02-02 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00','2024-01-01 00:00:00','2099-12-31 00:00:00',1,500,'5C63585F400460',0,0,'0',1500,1500,0,'0001','2024-01-01 00:00:00','58615B5B4502','0');
 
 insert into t_rm_gift_certificate(giftcert_no,gift_cls,gift_cls_name,gift_money,status) values('G0001','01','购物券',50,'0');
 
@@ -673,6 +683,6 @@ insert into t_rm_vip_goods(branch_no,item_no,vg_num,vg_vip_num) values('0001','1
 insert into t_rm_vip_goods(branch_no,item_no,vg_num,vg_vip_num) values('0001','20001',1,500);
 
 insert into t_sys_mailmsg_info(flow_id,msg_from,msg_branch,msg_oper,msg_subject,msg_detail,msg_type,msg_flag,oper_id,oper_date,com_flag)
-  values(1,'0000','0001','','盘点通知','本周日晚上盘点，请提前准备。','1','0','1001','2024-01-01 09:00:00','0');
+  values(1,'0000','0001','','盘点通知','本周日晚上盘点，请提前准备。','1','0','1001',datetime('now','localtime'),'0');
 
 insert into t_sys_pos_version(file_name,version) values('iShop4POS.exe','1.0.0.0');

@@ -36,20 +36,33 @@ namespace iShop4POS.Tests
             Assert.True(Count("t_bd_payment_info") > 0);
             Assert.Equal(0, RetailGlobal.Bll.UserLogin("1001", "1001", string.Empty));
 
-            // a price changed at the office
-            string itemNo;
+            // a price changed at the office (put back afterwards: the stand-in serves the whole run)
+            string itemNo = OfficeScalar("select item_no from t_pc_branch_price where branch_no = '0001' order by item_no limit 1").ToString();
+            object oldPrice = OfficeScalar("select sale_price from t_pc_branch_price where branch_no = '0001' and item_no = @item", "@item", itemNo);
+            OfficeScalar("update t_pc_branch_price set sale_price = 77.7 where branch_no = '0001' and item_no = @item", "@item", itemNo);
+            try
+            {
+                long prices = Count("t_pc_branch_price");
+                TestStore.Download(false);
+                Assert.Equal(77.7m, Convert.ToDecimal(RetailGlobal.Bll.dbPosItem.GetSingle("select sale_price from t_pc_branch_price where item_no = @item", new SQLiteParameter("@item", itemNo))));
+                Assert.Equal(prices, Count("t_pc_branch_price"));
+            }
+            finally
+            {
+                OfficeScalar("update t_pc_branch_price set sale_price = @price where branch_no = '0001' and item_no = @item", "@price", oldPrice, "@item", itemNo);
+            }
+        }
+
+        private static object OfficeScalar(string sql, params object[] args)
+        {
             using (SQLiteConnection office = new SQLiteConnection("Data Source=" + TestStore.OfficeDb))
             {
                 office.Open();
-                itemNo = new SQLiteCommand("select item_no from t_pc_branch_price where branch_no = '0001' order by item_no limit 1", office).ExecuteScalar().ToString();
-                SQLiteCommand cmd = new SQLiteCommand("update t_pc_branch_price set sale_price = 77.7 where branch_no = '0001' and item_no = @item", office);
-                cmd.Parameters.AddWithValue("@item", itemNo);
-                cmd.ExecuteNonQuery();
+                SQLiteCommand cmd = new SQLiteCommand(sql, office);
+                for (int i = 0; i + 1 < args.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+                return cmd.ExecuteScalar();
             }
-            long prices = Count("t_pc_branch_price");
-            TestStore.Download(false);
-            Assert.Equal(77.7m, Convert.ToDecimal(RetailGlobal.Bll.dbPosItem.GetSingle("select sale_price from t_pc_branch_price where item_no = @item", new SQLiteParameter("@item", itemNo))));
-            Assert.Equal(prices, Count("t_pc_branch_price"));
         }
 
         [Fact]
@@ -67,7 +80,10 @@ namespace iShop4POS.Tests
             t_rm_vip_info vip = CommonMethod.GetVipInfo("V0002", false, RetailGlobal.VipdctType);
             Assert.NotNull(vip);
             Assert.Equal("V0002", vip.card_id.Trim());
-            Assert.Equal(500m, Convert.ToDecimal(vip.residual_amt));
+            // the office keeps the balance as Encrypt(amount × 10000)
+            string stored = OfficeScalar("select residual_amt from t_rm_vip_info where card_id = 'V0002'").ToString();
+            Assert.Equal(Convert.ToDecimal(Gfunc.Decrypt(stored)) / 10000, Convert.ToDecimal(vip.residual_amt));
+            Assert.True(Convert.ToDecimal(vip.residual_amt) > 0);
         }
 
         [Fact]

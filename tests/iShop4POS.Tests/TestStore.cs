@@ -24,6 +24,7 @@ namespace iShop4POS.Tests
             string ini = Path.Combine(Path.GetTempPath(), "ishop4pos-test-" + Guid.NewGuid().ToString("N") + ".ini");
             File.Copy(Path.Combine(Path.GetDirectoryName(typeof(TestStore).Assembly.Location), "iShop4POS.ini"), ini);
             RetailGlobal.CashierNo = string.Empty;
+            Ui.Reset();
             Program.Init(ini);
         }
 

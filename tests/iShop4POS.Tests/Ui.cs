@@ -26,12 +26,22 @@ namespace iShop4POS.Tests
             _answers.Enqueue(answer);
         }
 
+        /// <summary>
+        /// Drops answers a failed test left queued.
+        /// </summary>
+        public static void Reset()
+        {
+            _answers.Clear();
+            Unanswered.Clear();
+        }
+
         public static void Start()
         {
             if (_timer != null) return;
             _timer = new Timer { Interval = 100 };
             _timer.Tick += (s, e) =>
             {
+                _seen.RemoveWhere(f => f.IsDisposed || !f.Visible);
                 foreach (Form f in Application.OpenForms)
                 {
                     if (!f.Modal || !f.Visible || _seen.Contains(f)) continue;

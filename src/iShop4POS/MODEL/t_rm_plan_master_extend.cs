@@ -9,7 +9,7 @@ namespace iShop4POS.MODEL
 	public class t_rm_plan_master_extend
 	{
 		#region Model
-		private t_rm_plan_master _PlanModel;
+		private t_rm_plan_master _PlanModel = new t_rm_plan_master();
 		public t_rm_plan_master PlanModel
 		{
 			set{ _PlanModel=value;}
