@@ -73,6 +73,17 @@ namespace iShop4POS.Tests
             Assert.Contains(total.ToString("0.00"), printed);
         }
 
+        [Fact]
+        public void ItemOnPromotion_SellsAtTheSpecialPrice()
+        {
+            // the office's plan PL0001: special price 7.5 for item 10002 (8.50)
+            Ui.Type(_main, "10002", Keys.Enter);
+            Ui.Type(_main, "10002", Keys.Enter);
+            Assert.Empty(Ui.Unanswered);
+            Assert.All(Lines, l => Assert.Equal(7.5m, l.sale_price));
+            Assert.Equal(15m, Ui.Call<decimal>(_main, "GetTotalAmt"));
+        }
+
         private static string FirstItem()
         {
             return RetailGlobal.Bll.dbPosItem.GetSingle("select item_no from t_bd_item_info where measure_flag not in ('1','2') or measure_flag is null order by item_no limit 1").ToString().Trim();
