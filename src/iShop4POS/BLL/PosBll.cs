@@ -199,13 +199,49 @@ namespace iShop4POS.BLL
         #region 保存小票
 
         /// <summary>
-        /// 一张小票写入 sale.db（一个事务）：补齐每行的单号、门店、收银员、营业员、班次、时间和会员卡
+        /// 一张小票写入 sale.db（一个事务）
         /// </summary>
         public void SavePosBill(string flowNo, string storeNo, string counterNo, string saleMan, string shiftNo, string posId,
             string cashierNo, t_rm_vip_info vipInfo, List<t_rm_saleflow> listSaleflow, List<t_rm_payflow> listPayflow)
         {
+            SetBillRows(flowNo, storeNo, counterNo, saleMan, shiftNo, posId, cashierNo, vipInfo == null ? string.Empty : vipInfo.card_id, listSaleflow, listPayflow);
+            using (SQLiteTransaction trans = dbPosSale.BeginTransaction())
+            {
+                SavePosBill(listSaleflow, listPayflow, trans);
+                trans.Commit();
+            }
+        }
+
+        /// <summary>
+        /// 订货单连同订金送总部
+        /// </summary>
+        public bool SavePosCusOrder(string flowNo, string storeNo, string counterNo, string saleMan, string shiftNo, string posId,
+            string cashierNo, t_rm_cusorder cusOrder, List<t_rm_saleflow> listSaleflow, t_rm_payflow payFlow)
+        {
+            List<t_rm_payflow> listPayflow = new List<t_rm_payflow> { payFlow };
+            SetBillRows(flowNo, storeNo, counterNo, saleMan, shiftNo, posId, cashierNo, string.Empty, listSaleflow, listPayflow);
+            DataSet ds = new DataSet("cusorder");
+            DataTable order = ds.Tables.Add("t_rm_cusorder");
+            foreach (string col in new string[] { "flow_no", "branch_no", "cus_no", "cus_name", "cus_tel", "cus_addr", "ord_amt", "ord_date", "memo", "oper_id" })
+                order.Columns.Add(col, col == "ord_amt" ? typeof(decimal) : col == "ord_date" ? typeof(DateTime) : typeof(string));
+            order.Rows.Add(flowNo, storeNo, cusOrder.CusNo, cusOrder.CusName, cusOrder.CusTel, cusOrder.CusAddr, cusOrder.CusOrdAmt, cusOrder.OrdDate, cusOrder.Memo, cashierNo);
+            ds.Tables.Add(ToTable("t_rm_saleflow", listSaleflow));
+            ds.Tables.Add(ToTable("t_rm_payflow", listPayflow));
+            return RetailGlobal.ServerBll.SavePosCusOrder(ds);
+        }
+
+        public bool ReturnPosCusOrder(string flowNo, string oldFlowNo, string storeNo, string cashierNo, string counterNo, string saleMan, decimal orderAmt)
+        {
+            return RetailGlobal.ServerBll.ReturnPosCusOrder(flowNo, oldFlowNo, storeNo, cashierNo, counterNo, saleMan);
+        }
+
+        /// <summary>
+        /// 补齐每行的单号、门店、收银员、营业员（行上已有的保留）、班次、时间和会员卡
+        /// </summary>
+        private void SetBillRows(string flowNo, string storeNo, string counterNo, string saleMan, string shiftNo, string posId,
+            string cashierNo, string cardId, List<t_rm_saleflow> listSaleflow, List<t_rm_payflow> listPayflow)
+        {
             DateTime now = DateTime.Now;
-            string cardId = vipInfo == null ? string.Empty : vipInfo.card_id;
             foreach (t_rm_saleflow row in listSaleflow)
             {
                 row.flow_no = flowNo;
@@ -228,50 +264,6 @@ namespace iShop4POS.BLL
                 row.shift_no = shiftNo;
                 row.oper_date = now;
                 if (string.IsNullOrEmpty(row.card_id)) row.card_id = cardId;
-            }
-            using (SQLiteTransaction trans = dbPosSale.BeginTransaction())
-            {
-                SavePosBill(listSaleflow, listPayflow, trans);
-                trans.Commit();
-            }
-        }
-
-        /// <summary>
-        /// 订货单连同订金送总部
-        /// </summary>
-        public bool SavePosCusOrder(string flowNo, string storeNo, string counterNo, string saleMan, string shiftNo, string posId,
-            string cashierNo, t_rm_cusorder cusOrder, List<t_rm_saleflow> listSaleflow, t_rm_payflow payFlow)
-        {
-            List<t_rm_payflow> listPayflow = new List<t_rm_payflow> { payFlow };
-            SavePosBillRows(flowNo, storeNo, counterNo, saleMan, shiftNo, posId, cashierNo, listSaleflow, listPayflow);
-            DataSet ds = new DataSet("cusorder");
-            DataTable order = ds.Tables.Add("t_rm_cusorder");
-            foreach (string col in new string[] { "flow_no", "branch_no", "cus_no", "cus_name", "cus_tel", "cus_addr", "ord_amt", "ord_date", "memo", "oper_id" })
-                order.Columns.Add(col, col == "ord_amt" ? typeof(decimal) : col == "ord_date" ? typeof(DateTime) : typeof(string));
-            order.Rows.Add(flowNo, storeNo, cusOrder.CusNo, cusOrder.CusName, cusOrder.CusTel, cusOrder.CusAddr, cusOrder.CusOrdAmt, cusOrder.OrdDate, cusOrder.Memo, cashierNo);
-            ds.Tables.Add(ToTable("t_rm_saleflow", listSaleflow));
-            ds.Tables.Add(ToTable("t_rm_payflow", listPayflow));
-            return RetailGlobal.ServerBll.SavePosCusOrder(ds);
-        }
-
-        public bool ReturnPosCusOrder(string flowNo, string oldFlowNo, string storeNo, string cashierNo, string counterNo, string saleMan, decimal orderAmt)
-        {
-            return RetailGlobal.ServerBll.ReturnPosCusOrder(flowNo, oldFlowNo, storeNo, cashierNo, counterNo, saleMan);
-        }
-
-        private void SavePosBillRows(string flowNo, string storeNo, string counterNo, string saleMan, string shiftNo, string posId,
-            string cashierNo, List<t_rm_saleflow> listSaleflow, List<t_rm_payflow> listPayflow)
-        {
-            DateTime now = DateTime.Now;
-            foreach (t_rm_saleflow row in listSaleflow)
-            {
-                row.flow_no = flowNo; row.branch_no = storeNo; row.oper_id = cashierNo; row.shift_no = shiftNo;
-                row.posid = posId; row.counter_no = counterNo; row.sale_man = saleMan; row.oper_date = now;
-            }
-            foreach (t_rm_payflow row in listPayflow)
-            {
-                row.flow_no = flowNo; row.branch_no = storeNo; row.oper_id = cashierNo;
-                row.counter_no = counterNo; row.sale_man = saleMan; row.shift_no = shiftNo; row.oper_date = now;
             }
         }
 
