@@ -295,7 +295,7 @@ namespace iShop4POS
                 this._frmLogin.LoginParm = "SCREEN";
                 this._intIdle = 0;
                 timerIdle.Enabled = false;
-                this.Hide();
+                this.DialogResult = DialogResult.Cancel;
             }
             // SetPosId runs on every tick once _intIdle passes the limit, until the idle counter
             // is reset.

@@ -655,7 +655,7 @@ namespace iShop4POS
             if (_isEnterToDownloadData)
             {
                 _isEnterToDownloadData = false;
-                new FrmDataExchange(false, false).ShowDialog();
+                new FrmDataExchange(true, false).ShowDialog();
             }
 
             SetupSelectedEnter();

@@ -554,6 +554,9 @@ namespace iShop4POS
         {
             // The form cannot close while sale rows are bound, so an open receipt is never
             // dropped. LoginParm is cleared so the login form does not act on this attempt.
+            // 锁屏、屏保只是回到登录界面，不是退出
+            if (_frmLogin.LoginParm == "LOCK" || _frmLogin.LoginParm == "SCREEN")
+                return;
             if (bindingSaleFlow.Count > 0)//有商品时不能退出
             {
                 _frmLogin.LoginParm = "";

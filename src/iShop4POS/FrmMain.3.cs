@@ -152,11 +152,11 @@ namespace iShop4POS
                                 }
                                 _frmLogin.LoginParm = "LOCK";
                                 _intIdle = 0;
-                                // The idle timer is stopped before hiding, so it can't fire while
-                                // the screen is locked.
+                                // The idle timer is stopped before the form returns to the login, so
+                                // it can't fire while the screen is locked.
                                 timerIdle.Enabled = false;
                                 IsLock = true;
-                                Hide();
+                                DialogResult = DialogResult.Cancel;     // ends ShowDialog (Hide() does not under Mono)
                             }
                         }
                         break;
@@ -551,6 +551,7 @@ namespace iShop4POS
                         FunKeyORD();
                         break;
                     }
+                case "dwn":
                 case "wsh":
                     {
                         FunKeyDWN();

@@ -834,11 +834,12 @@ namespace iShop4POS
 
 
                         int delPos;
-                        // A number typed before F5 selects the row to delete. Anything outside 1
-                        // to Count−1 falls back to the current row.
-                        delPos = Gfunc.TypeToInt(this.InputText, -1);
+                        // A line number typed before the delete key (1 is the first line, as the
+                        // grid shows it) selects the row to delete. Anything outside 1 to Count
+                        // falls back to the current row.
+                        delPos = Gfunc.TypeToInt(this.InputText, 0) - 1;
 
-                        if (delPos <= 0 || delPos >= bindingSaleFlow.Count)
+                        if (delPos < 0 || delPos >= bindingSaleFlow.Count)
                         {
                             delPos = bindingSaleFlow.Position;
                         }

@@ -264,7 +264,6 @@ namespace iShop4POS
             this.GvPayFlow.AllowUserToResizeRows = false;
             this.GvPayFlow.BackgroundColor = System.Drawing.Color.White;
             this.GvPayFlow.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.GvPayFlow.DataSource = this.bindingPayFlow;
             this.GvPayFlow.Dock = System.Windows.Forms.DockStyle.Fill;
             this.GvPayFlow.Location = new System.Drawing.Point(0, 200);
             this.GvPayFlow.MultiSelect = false;
@@ -923,7 +922,7 @@ namespace iShop4POS
             this.lbTime.BackColor = System.Drawing.Color.Transparent;
             this.lbTime.Font = new System.Drawing.Font("Arial", 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.lbTime.ForeColor = System.Drawing.Color.White;
-            this.lbTime.Location = new System.Drawing.Point(1638, 18);
+            this.lbTime.Location = new System.Drawing.Point(814, 18);
             this.lbTime.Name = "lbTime";
             this.lbTime.Size = new System.Drawing.Size(200, 26);
             this.lbTime.Text = "";
@@ -999,13 +998,13 @@ namespace iShop4POS
             this.GvSaleFlow.AllowUserToResizeRows = false;
             this.GvSaleFlow.BackgroundColor = System.Drawing.Color.White;
             this.GvSaleFlow.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.GvSaleFlow.DataSource = this.bindingSaleFlow;
             this.GvSaleFlow.Dock = System.Windows.Forms.DockStyle.Fill;
             this.GvSaleFlow.Location = new System.Drawing.Point(3, 47);
             this.GvSaleFlow.MultiSelect = false;
             this.GvSaleFlow.Name = "GvSaleFlow";
             this.GvSaleFlow.ReadOnly = true;
             this.GvSaleFlow.RowHeadersVisible = false;
+            this.GvSaleFlow.RowTemplate.Height = 50;
             this.GvSaleFlow.ScrollBars = System.Windows.Forms.ScrollBars.None;
             this.GvSaleFlow.Size = new System.Drawing.Size(551, 420);
             this.GvSaleFlow.TabStop = false;

@@ -3390,6 +3390,7 @@ namespace iShop4POS
             this.dGVplukeys.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dGVplukeys.Location = new System.Drawing.Point(6, 30);
             this.dGVplukeys.Name = "dGVplukeys";
+            this.dGVplukeys.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.dGVplukeys.Size = new System.Drawing.Size(570, 400);
             this.dGVplukeys.TabIndex = 0;
             this.dGVplukeys.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dGVplukeys_cellValueChanged);

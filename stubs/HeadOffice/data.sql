@@ -660,6 +660,8 @@ insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_fla
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('SHP','0','购物券',1,0,'0','0','');
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('VIP','0','积分付款',1,0,'0','0','');
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('DJF','0','订金',1,0,'1','0','');
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('HKD','0','港币',0.92,0,'1','1','');
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('USD','0','美元',7.1,0,'1','1','');
 
 -- 会员类型 01（九五折，可储值）；积分达 1000 九折
 insert into t_rm_vip_type(type_id,type_name,sale_way,discount,oper_id,oper_date,acc_flag,acc_amt,sale_amt,limit_times,card_type,ic_type,saving_flag,memo,price_type,item_flag,update_acc,update_amt)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using iShop4POS;
 using iShop4POS.MODEL;
@@ -44,9 +45,20 @@ namespace iShop4POS.Tests
             Assert.Equal(item.item_no, Lines[0].item_no);
             Assert.Equal(item.sale_price, Lines[0].sale_price);
             Assert.Equal(item.sale_price, Ui.Call<decimal>(_main, "GetTotalAmt"));
+            DataGridView grid = Ui.Field<DataGridView>(_main, "GvSaleFlow");
+            Assert.Equal(Lines[0].last_item_name, grid.Rows[0].Cells["item_name"].FormattedValue);
 
             Ui.Type(_main, "u");      // "can" sits on the key u
             Assert.Empty(Lines);
+        }
+
+        [Fact]
+        public void TypedLineNumberAndCan_RemovesThatLine()
+        {
+            foreach (string item in new[] { "10001", "10002", "20001" })
+                Ui.Type(_main, item, Keys.Enter);
+            Ui.Type(_main, "2u");
+            Assert.Equal(new[] { "10001", "20001" }, Lines.Select(l => l.item_no));
         }
 
         [Fact]

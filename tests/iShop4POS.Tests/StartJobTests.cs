@@ -159,10 +159,13 @@ namespace iShop4POS.Tests
         public void LoginWithF2_OpensTheDataDownloadBeforeTheSaleScreen()
         {
             List<string> opened = new List<string>();
-            Ui.Answer(f => { opened.Add(f.GetType().Name); f.Close(); });
+            bool byItself = false;                  // the download runs by itself and closes when done
+            Ui.Answer(f => { opened.Add(f.GetType().Name); byItself = ((FrmDataExchange)f).IsAutoDownload; if (!byItself) f.Close(); });
             Ui.Answer(f => { opened.Add(f.GetType().Name); f.Close(); });
             Login(ShowLogin(), "1001", "1001", Keys.F2);
             Assert.Equal(new[] { "FrmDataExchange", "FrmMain" }, opened);
+            Assert.True(byItself);
+            Assert.Empty(Ui.Unanswered);
         }
 
         [Fact]
@@ -190,6 +193,27 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void SetupHotkeyTab_SavesAHotkey_ThatSellsItsItem()
+        {
+            FrmSetupEx setup = new FrmSetupEx();
+            _forms.Add(setup);
+            setup.Show();
+            Ui.Field<TabControl>(setup, "tcnMain").SelectedTab = Ui.Field<TabPage>(setup, "tpPlukeys");
+            DataGridView grid = Ui.Field<DataGridView>(setup, "dGVplukeys");
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                grid.DrawToBitmap(bmp, grid.ClientRectangle);   // the rows paint their numbers
+            grid.Rows[0].Cells["item_no"].Value = "10001";
+            grid.Rows[0].Cells["plu_key"].Value = "[";
+            Ui.Answer(f => f.DialogResult = DialogResult.OK);
+            Ui.Call<object>(setup, "btnSave_Click", null, EventArgs.Empty);
+            Assert.Empty(Ui.Unanswered);
+
+            FrmMain main = OpenMain("1001");
+            Ui.Type(main, "", Keys.OemOpenBrackets);
+            Assert.Equal("10001", Lines(main).Single().item_no);
+        }
+
+        [Fact]
         public void F11Lock_KeepsTheCashier_AndHisPasswordReturnsToTheSameSale()
         {
             FrmLogin login = ShowLogin();
@@ -197,6 +221,7 @@ namespace iShop4POS.Tests
             Ui.Answer(f => { first = f; Ui.Type(f, "", Keys.F11); });
             Login(login, "1001", "1001", Keys.Enter);
             Assert.True(login.Visible);
+            Assert.True(login.Enabled);                              // the sale screen's ShowDialog has ended
             Assert.Equal("LOCK", login.LoginParm);
             Assert.False(Ui.Field<TextBox>(login, "txtUser").Enabled);
 

@@ -139,6 +139,55 @@ namespace iShop4POS.DAL
                 lstM.Add(model);
 
                 model = new t_rm_function();
+                model.func_id = "yhq";
+                model.func_name = "优惠券";
+                model.func_udname = "优惠券";
+                model.pos_key = "y";
+                lstM.Add(model);
+
+                model = new t_rm_function();
+                model.func_id = "cha";
+                model.func_name = "换货";
+                model.func_udname = "换货";
+                model.pos_key = "h";
+                lstM.Add(model);
+
+                model = new t_rm_function();
+                model.func_id = "mem";
+                model.func_name = "备注";
+                model.func_udname = "备注";
+                model.pos_key = "i";
+                lstM.Add(model);
+
+                model = new t_rm_function();
+                model.func_id = "gut";
+                model.func_name = "找零";
+                model.func_udname = "找零";
+                model.pos_key = "n";
+                lstM.Add(model);
+
+                model = new t_rm_function();
+                model.func_id = "nti";
+                model.func_name = "上报需求";
+                model.func_udname = "上报需求";
+                model.pos_key = "r";
+                lstM.Add(model);
+
+                model = new t_rm_function();
+                model.func_id = "hkd";
+                model.func_name = "港币";
+                model.func_udname = "港币";
+                model.pos_key = "g";
+                lstM.Add(model);
+
+                model = new t_rm_function();
+                model.func_id = "usd";
+                model.func_name = "美元";
+                model.func_udname = "美元";
+                model.pos_key = "b";
+                lstM.Add(model);
+
+                model = new t_rm_function();
                 model.func_id = "opd";
                 model.func_name = "开钱箱";
                 model.func_udname = "开钱箱";
