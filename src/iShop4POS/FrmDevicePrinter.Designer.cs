@@ -92,7 +92,7 @@ namespace iShop4POS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(560, btnY + 40);
+            this.ClientSize = new System.Drawing.Size(560, btnY + 60);
             this.ControlBox = false;
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.btnCancel);
