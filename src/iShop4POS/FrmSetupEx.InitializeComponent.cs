@@ -2591,7 +2591,8 @@ namespace iShop4POS
             // combMachine
             // 
             this.combMachine.Items.AddRange(new object[] {
-            "NONE"});
+            "NONE",
+            "迪宝G100"});
             this.combMachine.FormattingEnabled = true;
             this.combMachine.Location = new System.Drawing.Point(132, 45);
             this.combMachine.Name = "combMachine";
