@@ -372,6 +372,7 @@ namespace iShop4POS
             this.buttonEx2 = new ButtonEx();
             this.label82 = new System.Windows.Forms.Label();
             this.buttonEx3 = new ButtonEx();
+            this.label77 = new System.Windows.Forms.Label();
             this.buttonEx4 = new ButtonEx();
             this.lblTips = new System.Windows.Forms.Label();
             this.tpPlukeys = new System.Windows.Forms.TabPage();
@@ -2090,7 +2091,7 @@ namespace iShop4POS
             // 
             this.tBxFilename.Location = new System.Drawing.Point(132, 75);
             this.tBxFilename.Name = "tBxFilename";
-            this.tBxFilename.Size = new System.Drawing.Size(250, 21);
+            this.tBxFilename.Size = new System.Drawing.Size(160, 21);
             this.tBxFilename.TabIndex = 3;
             // 
             // cBxPlu
@@ -2177,7 +2178,7 @@ namespace iShop4POS
             this.label34.AutoSize = true;
             this.label34.Location = new System.Drawing.Point(300, 79);
             this.label34.Name = "label34";
-            this.label34.Text = "小数位数:";
+            this.label34.Text = "重量精确度:";
             // 
             // nUDDegLen
             // 
@@ -2903,6 +2904,7 @@ namespace iShop4POS
             this.tpCustomKeys.Controls.Add(this.buttonEx2);
             this.tpCustomKeys.Controls.Add(this.label82);
             this.tpCustomKeys.Controls.Add(this.buttonEx3);
+            this.tpCustomKeys.Controls.Add(this.label77);
             this.tpCustomKeys.Controls.Add(this.buttonEx4);
             this.tpCustomKeys.Controls.Add(this.lblTips);
             this.tpCustomKeys.Name = "tpCustomKeys";
@@ -3342,6 +3344,13 @@ namespace iShop4POS
             this.buttonEx3.Text = "未设置";
             this.buttonEx3.UseVisualStyleBackColor = true;
             this.buttonEx3.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.btnKeyPreviewKeyDown);
+            // 
+            // label77
+            // 
+            this.label77.AutoSize = true;
+            this.label77.Location = new System.Drawing.Point(302, 349);
+            this.label77.Name = "label77";
+            this.label77.Text = "取重:";
             // 
             // buttonEx4
             // 
