@@ -642,6 +642,7 @@ namespace iShop4POS
                 {
                     FrmSetupEx f = new FrmSetupEx();
                     f.ShowDialog();
+                    RetailGlobal.IsInitLogin = false;   // 设置“重新登录将生效”：下次进入重读系统变量
 
                     RetailGlobal.IsStudyFlag = (Gfunc.GetLocalSysParam("pos", "study", "0", RetailGlobal.InitFile) == "1");
                     chkStudy.Checked = RetailGlobal.IsStudyFlag;

@@ -193,24 +193,35 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
-        public void SetupHotkeyTab_SavesAHotkey_ThatSellsItsItem()
+        public void SetupHotkeyTab_SavesAHotkey_ThatSellsItsItemAfterTheNextLogin()
         {
-            FrmSetupEx setup = new FrmSetupEx();
-            _forms.Add(setup);
-            setup.Show();
-            Ui.Field<TabControl>(setup, "tcnMain").SelectedTab = Ui.Field<TabPage>(setup, "tpPlukeys");
-            DataGridView grid = Ui.Field<DataGridView>(setup, "dGVplukeys");
-            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
-                grid.DrawToBitmap(bmp, grid.ClientRectangle);   // the rows paint their numbers
-            grid.Rows[0].Cells["item_no"].Value = "10001";
-            grid.Rows[0].Cells["plu_key"].Value = "[";
+            FrmLogin login = ShowLogin();
+            RetailGlobal.IsInitLogin = true;                         // the first login after the start
+            Ui.Answer(setup =>
+            {
+                Ui.Field<TabControl>(setup, "tcnMain").SelectedTab = Ui.Field<TabPage>(setup, "tpPlukeys");
+                DataGridView grid = Ui.Field<DataGridView>(setup, "dGVplukeys");
+                using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                    grid.DrawToBitmap(bmp, grid.ClientRectangle);   // the rows paint their numbers
+                grid.Rows[0].Cells["item_no"].Value = "10001";
+                grid.Rows[0].Cells["plu_key"].Value = "[";
+                Click(setup, "btnSave_Click");
+            });
             Ui.Answer(f => f.DialogResult = DialogResult.OK);
-            Ui.Call<object>(setup, "btnSave_Click", null, EventArgs.Empty);
-            Assert.Empty(Ui.Unanswered);
+            Login(login, "1001", "1001", Keys.F1);
 
-            FrmMain main = OpenMain("1001");
-            Ui.Type(main, "", Keys.OemOpenBrackets);
-            Assert.Equal("10001", Lines(main).Single().item_no);
+            List<string> sold = null;
+            Ui.Answer(f => f.BeginInvoke((Action)(() =>
+            {
+                Ui.Type(f, "", Keys.OemOpenBrackets);
+                sold = Lines((FrmMain)f).Select(l => l.item_no).ToList();
+                _forms.Add(f);
+                Lines((FrmMain)f).Clear();
+                f.Close();
+            })));
+            Login(login, "1001", "1001", Keys.Enter);
+            Assert.Equal(new[] { "10001" }, sold);
+            Assert.Empty(Ui.Unanswered);
         }
 
         [Fact]
