@@ -58,6 +58,17 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void VoucherPaidOnThisTill_IsFoundUsed()
+        {
+            t_rm_saleflow sale = new t_rm_saleflow { flow_id = 1, item_no = "1001", source_price = 50m, sale_price = 50m, sale_qnty = 1, sale_money = 50m, sell_way = 'A', item_flag = "0" };
+            t_rm_payflow pay = new t_rm_payflow { flow_id = 1, pay_way = "SHP", card_no = "G0009", sale_amount = 50m, pay_amount = 50m, coin_rate = 1, sell_way = 'A' };
+            RetailGlobal.Bll.SavePosBill("01202612130002", "0001", "1", "", "1", "01", "0002", null,
+                new List<t_rm_saleflow> { sale }, new List<t_rm_payflow> { pay });
+            Assert.True(RetailGlobal.Bll.CheckQwqUsed("0001", "G0009"));
+            Assert.False(RetailGlobal.Bll.CheckQwqUsed("0001", "G0008"));
+        }
+
+        [Fact]
         public void ParseBarcode_SplitsScaleBarcodes()
         {
             string plu = "x"; decimal qty = 0, amt = 0;

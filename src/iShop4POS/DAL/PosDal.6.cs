@@ -931,7 +931,7 @@ namespace iShop4POS.DAL
             // A voucher counts as used once any 'SHP' payment row in the branch carries its
             // number. branchNo is not trimmed here, unlike in the other lookups.
             string sql = "select count(1) from t_rm_payflow where branch_no like @branch_no " + 
-                " and pay_way = 'SHP' and card_no = @gwqId";
+                " and pay_way = 'SHP' and pay_card = @gwqId";
             SQLiteCommand command = new SQLiteCommand(sql, dbPosSale);
 
             SQLiteParameter[] pars = new SQLiteParameter[]{
