@@ -1,10 +1,11 @@
 using System;
+using System.Collections.Generic;
 using iShop4POS.Device;
 
 namespace iShop4POS
 {
     /// <summary>
-    /// 登录后初始化 RetailGlobal：ini 文件中设置界面保存的参数、item.db 中的功能键和 PLU 键、打印机和客显
+    /// 登录后初始化 RetailGlobal：ini 文件中设置界面保存的参数、item.db 中的功能键和 PLU 键、打印机和客显、总部下发的参数
     /// </summary>
     public static partial class Gfunc
     {
@@ -173,6 +174,93 @@ namespace iShop4POS
             }
             // 装了读卡器才收 IC 储值卡
             RetailGlobal.VipSavCardType = RetailGlobal.CardReadWirter != null ? "IC卡" : "NONE";
+            #endregion
+
+            #region item.db 总部下发的参数（t_sys_system、t_sys_branch_option）：id 为大写，没有下发的保持原值
+            // 两表都有的 id 取门店参数
+            Dictionary<string, string> parm = RetailGlobal.Bll.GetSysParameters();
+            foreach (KeyValuePair<string, string> item in RetailGlobal.Bll.GetSaleParameters(RetailGlobal.BranchNo))
+            {
+                parm[item.Key] = item.Value;
+            }
+            // 销售
+            if (parm.TryGetValue("ISSALEZEROPRICE", out strValue)) RetailGlobal.IsSaleZeroPrice = strValue == "1";
+            if (parm.TryGetValue("ISNEGPRCALERT", out strValue)) RetailGlobal.IsNegPrcAlert = strValue == "1";
+            if (parm.TryGetValue("ISNONSTOCKALERT", out strValue)) RetailGlobal.IsNonStockAlert = strValue == "1";
+            if (parm.TryGetValue("NONSTOCK_SALE", out strValue)) RetailGlobal.IsNonStockSale = strValue == "1";
+            if (parm.TryGetValue("MAXSALEQTY", out strValue)) RetailGlobal.MaxSaleQty = SIString.TryInt(strValue, (int)RetailGlobal.MaxSaleQty);
+            if (parm.TryGetValue("ISPROMPTWHENDIFF", out strValue)) RetailGlobal.IsPromptWhenDiff = strValue == "1";
+            if (parm.TryGetValue("ISGIFTNUMMODIFY", out strValue)) RetailGlobal.IsGiftNumModify = strValue == "1";
+            if (parm.TryGetValue("ISNEGOTIATEPRCBILL", out strValue)) RetailGlobal.IsNegotiatePrcBill = strValue == "1";
+            if (parm.TryGetValue("ISAUTOCOMBSALE", out strValue)) RetailGlobal.IsAutoCombSale = strValue == "1";
+            if (parm.TryGetValue("SALEMANMORE", out strValue)) RetailGlobal.SaleManMore = strValue == "1";
+            if (parm.TryGetValue("SALESCTRLDB", out strValue)) RetailGlobal.SalesCtrlDB = strValue == "1";
+            if (parm.TryGetValue("ISNOOTHERLOGIN", out strValue)) RetailGlobal.IsNoOtherLogin = strValue == "1";
+            // 折扣、促销
+            if (parm.TryGetValue("POSDCTMAX", out strValue)) RetailGlobal.PosDctMax = SIString.TryDec(strValue, RetailGlobal.PosDctMax);
+            if (parm.TryGetValue("DCTITEMBILL", out strValue)) RetailGlobal.DctItemBill = strValue == "1";
+            if (parm.TryGetValue("ISDCTSPECPRC", out strValue)) RetailGlobal.IsDctSpecPrc = strValue == "1";
+            if (parm.TryGetValue("ISDCTZBPRC", out strValue)) RetailGlobal.IsDctZbPrc = strValue == "1";
+            if (parm.TryGetValue("ISMANUALDCTPRC", out strValue)) RetailGlobal.IsManualDctPrc = strValue == "1";
+            if (parm.TryGetValue("ISPROMOTIONBYSOURCE", out strValue)) RetailGlobal.IsPromotionBySource = strValue == "1";
+            if (parm.TryGetValue("ISSPEPRICEJOINFULL", out strValue)) RetailGlobal.IsSpePriceJoinFull = strValue == "1";
+            // 付款
+            if (parm.TryGetValue("ISPAYALL", out strValue)) RetailGlobal.IsPayAll = strValue == "1";
+            if (parm.TryGetValue("GIVCHGMAXAMT", out strValue)) RetailGlobal.GivChgMaxAmt = SIString.TryDec(strValue, RetailGlobal.GivChgMaxAmt);
+            if (parm.TryGetValue("ISRECORDGIVCHG", out strValue)) RetailGlobal.IsRecordGivChg = strValue == "1";
+            if (parm.TryGetValue("ISSHPPAYCHG", out strValue)) RetailGlobal.IsShpPayChg = strValue == "1";
+            // 购物券付款后在总部标记为已用
+            if (parm.TryGetValue("ISCERTUSE", out strValue)) RetailGlobal.IsCertUse = strValue == "1";
+            // 退货
+            if (parm.TryGetValue("RETINSALES", out strValue)) RetailGlobal.RetInSales = strValue == "1";
+            if (parm.TryGetValue("ISRIOPENWINDOW", out strValue)) RetailGlobal.IsRiOpenWindow = strValue == "1";
+            if (parm.TryGetValue("ISRETURNWASH", out strValue)) RetailGlobal.IsReturnWash = strValue == "1";
+            if (parm.TryGetValue("POSRETVIP", out strValue)) RetailGlobal.PosRetVip = strValue;
+            // 会员
+            if (parm.TryGetValue("VIP_ACC_TYPE", out strValue)) RetailGlobal.VipdctType = strValue;
+            if (parm.TryGetValue("VIPPRICETYPE", out strValue)) RetailGlobal.VipPriceType = strValue;
+            if (parm.TryGetValue("VIPDCTITEM", out strValue)) RetailGlobal.VipDctItem = strValue == "1";
+            if (parm.TryGetValue("VIPJFZERO", out strValue)) RetailGlobal.VipJfZero = strValue == "1";
+            if (parm.TryGetValue("VIPMUSTUSE", out strValue)) RetailGlobal.VipMustUse = strValue == "1";
+            if (parm.TryGetValue("VIPNOPREFIX", out strValue)) RetailGlobal.VipNoPrefix = strValue;
+            if (parm.TryGetValue("VIPNOPOSTFIX", out strValue)) RetailGlobal.VipNoPostfix = strValue;
+            if (parm.TryGetValue("ISVIPNEEDPWD", out strValue)) RetailGlobal.IsVipNeedPwd = strValue == "1";
+            if (parm.TryGetValue("ISVIPSAVPOSNEEDPWD", out strValue)) RetailGlobal.IsVipSavPosNeedPwd = strValue == "1";
+            if (parm.TryGetValue("ISVIPMULTITYPE", out strValue)) RetailGlobal.IsVipMultiType = strValue == "1";
+            if (parm.TryGetValue("ISVIPSMALLPAY", out strValue)) RetailGlobal.IsVipSmallPay = strValue == "1";
+            if (parm.TryGetValue("ISVIPNOINVISIBLE", out strValue)) RetailGlobal.IsVipNoInvisible = strValue == "1";
+            // 打印
+            if (parm.TryGetValue("ISPRTCOMPLEXITEM", out strValue)) RetailGlobal.IsPrtComplexItem = strValue == "1";
+            if (parm.TryGetValue("ISADVANCEPRINTTITLE", out strValue)) RetailGlobal.IsAdvancePrintTitle = strValue == "1";
+            if (parm.TryGetValue("ISCARDPRTTWICH", out strValue)) RetailGlobal.IsCardPrtTwich = strValue == "1";
+            if (parm.TryGetValue("PRTSEC", out strValue)) RetailGlobal.PrtSec = strValue == "1";
+            if (parm.TryGetValue("SECLIMIT", out strValue)) RetailGlobal.SecLimit = SIString.TryDec(strValue, RetailGlobal.SecLimit);
+            if (parm.TryGetValue("PRTVIPNO", out strValue)) RetailGlobal.PrtVipNo = strValue == "1";
+            if (parm.TryGetValue("PRTVIPNAME", out strValue)) RetailGlobal.PrtVipName = strValue == "1";
+            if (parm.TryGetValue("PRTVIPUSENUM", out strValue)) RetailGlobal.PrtVipUseNum = strValue == "1";
+            if (parm.TryGetValue("PRTVIPVALIADDATE", out strValue)) RetailGlobal.PrtVipValiadDate = strValue == "1";
+            if (parm.TryGetValue("PRTVIPADDRESS", out strValue)) RetailGlobal.PrtVipAddress = strValue == "1";
+            if (parm.TryGetValue("PRTVIPTEL", out strValue)) RetailGlobal.PrtVipTel = strValue == "1";
+            if (parm.TryGetValue("PRTVIPCONSUMEPOINTS", out strValue)) RetailGlobal.PrtVipConsumePoints = strValue == "1";
+            if (parm.TryGetValue("PRTVIPCURPOINTS", out strValue)) RetailGlobal.PrtVipCurPoints = strValue == "1";
+            if (parm.TryGetValue("PRTVIPSAVNO", out strValue)) RetailGlobal.PrtVipSavNo = strValue == "1";
+            if (parm.TryGetValue("PRTVIPSAVNAME", out strValue)) RetailGlobal.PrtVipSavName = strValue == "1";
+            if (parm.TryGetValue("PRTVIPSAVBRANCH", out strValue)) RetailGlobal.PrtVipSavBranch = strValue == "1";
+            if (parm.TryGetValue("PRTVIPSAVCOUNT", out strValue)) RetailGlobal.PrtVipSavCount = strValue == "1";
+            // 签到班次：早 M、中 A、晚 N、全日 R
+            if (parm.TryGetValue("ISSHIFTCTRL", out strValue)) RetailGlobal.IsShiftCtrl = strValue == "1";
+            if (parm.TryGetValue("SHIFTSTARTTIMEM", out strValue)) RetailGlobal.ShiftStartTimeM = SIString.TryDateTime(strValue, RetailGlobal.ShiftStartTimeM);
+            if (parm.TryGetValue("SHIFTENDTIMEM", out strValue)) RetailGlobal.ShiftEndTimeM = SIString.TryDateTime(strValue, RetailGlobal.ShiftEndTimeM);
+            if (parm.TryGetValue("SHIFTSTARTTIMEA", out strValue)) RetailGlobal.ShiftStartTimeA = SIString.TryDateTime(strValue, RetailGlobal.ShiftStartTimeA);
+            if (parm.TryGetValue("SHIFTENDTIMEA", out strValue)) RetailGlobal.ShiftEndTimeA = SIString.TryDateTime(strValue, RetailGlobal.ShiftEndTimeA);
+            if (parm.TryGetValue("SHIFTSTARTTIMEN", out strValue)) RetailGlobal.ShiftStartTimeN = SIString.TryDateTime(strValue, RetailGlobal.ShiftStartTimeN);
+            if (parm.TryGetValue("SHIFTENDTIMEN", out strValue)) RetailGlobal.ShiftEndTimeN = SIString.TryDateTime(strValue, RetailGlobal.ShiftEndTimeN);
+            if (parm.TryGetValue("SHIFTSTARTTIMER", out strValue)) RetailGlobal.ShiftStartTimeR = SIString.TryDateTime(strValue, RetailGlobal.ShiftStartTimeR);
+            if (parm.TryGetValue("SHIFTENDTIMER", out strValue)) RetailGlobal.ShiftEndTimeR = SIString.TryDateTime(strValue, RetailGlobal.ShiftEndTimeR);
+            // 小数位数：总部下发位数，界面用 "N" 加位数的格式
+            if (parm.TryGetValue("POS_PRICE_DEC", out strValue)) RetailGlobal.PosSalePrcPoint = "N" + SIString.TryInt(strValue, 2);
+            if (parm.TryGetValue("POSSALENUMPOINT", out strValue)) RetailGlobal.PosSaleNumPoint = "N" + SIString.TryInt(strValue, 2);
+            if (parm.TryGetValue("POSSALEAMTPOINT", out strValue)) RetailGlobal.PosSaleAmtPoint = "N" + SIString.TryInt(strValue, 2);
             #endregion
         }
     }

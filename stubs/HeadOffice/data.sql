@@ -611,7 +611,16 @@ insert into t_rm_saleman(branch_no,sale_id,sale_name,sale_status,memo,return_rat
 
 insert into t_sys_system(sys_var_id,sys_var_value) values('pos_price_dec','2');
 insert into t_sys_system(sys_var_id,sys_var_value) values('vip_acc_type','0');
+insert into t_sys_system(sys_var_id,sys_var_value) values('pos_check_gwqid','1');
 insert into t_sys_branch_option(var_id,var_value) values('nonstock_sale','1');
+-- 门店规则：购物券总部标记已用、储值卡付款要密码、按小票退货（选行、只退小票上的商品）、优惠券可为零价、组合商品拆分
+insert into t_sys_branch_option(var_id,var_value) values('IsCertUse','1');
+insert into t_sys_branch_option(var_id,var_value) values('IsVipSavPosNeedPwd','1');
+insert into t_sys_branch_option(var_id,var_value) values('RetInSales','1');
+insert into t_sys_branch_option(var_id,var_value) values('IsRiOpenWindow','1');
+insert into t_sys_branch_option(var_id,var_value) values('IsSaleZeroPrice','1');
+insert into t_sys_branch_option(var_id,var_value) values('IsAutoCombSale','1');
+insert into t_sys_branch_option(var_id,var_value) values('IsPrtComplexItem','1');
 
 insert into t_bd_base_code(type_no,code_id,code_name,english_name,code_type,memo) values('UN','01','个','PCS','unit','');
 insert into t_bd_base_code(type_no,code_id,code_name,english_name,code_type,memo) values('UN','02','千克','KG','unit','');

@@ -26,7 +26,6 @@ namespace iShop4POS.Tests
 
         public void Dispose()
         {
-            RetailGlobal.IsRiOpenWindow = false;
             Lines.Clear();
             _main.Dispose();
         }
@@ -151,7 +150,6 @@ namespace iShop4POS.Tests
         {
             decimal total;
             string saleNo = SellForCash(Item(0), out total);
-            RetailGlobal.IsRiOpenWindow = true;
             Click("btnOk");                                   // FrmReturnMemo: cash
             Ui.Answer(f => f.DialogResult = DialogResult.OK);  // by receipt
             Click("btnOk", "txtFlowNo", saleNo);              // FrmRetInputFlowNo

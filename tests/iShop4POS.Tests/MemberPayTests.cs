@@ -27,7 +27,6 @@ namespace iShop4POS.Tests
 
         public void Dispose()
         {
-            RetailGlobal.IsCertUse = false;
             Ui.Field<List<t_rm_saleflow>>(_main, "_listSaleFlow").Clear();
             _main.Dispose();
         }
@@ -138,15 +137,15 @@ namespace iShop4POS.Tests
             decimal total = Total;
             Ui.Type(_main, "", Keys.Add);                                  // tot
             Answer(Texts("txtCardNo", "V0002"), "FindCard", "Confirm");     // csc → FrmPaySavCard
+            Answer(Texts("txtPwd", "123456"), "CheckPwd");                  // the office's IsVipSavPosNeedPwd: FrmInputPwd
             Ui.Type(_main, "c");
-            Assert.True(Seen.StartsWith("FrmPaySavCard |") && Ui.Unanswered.Count == 0, Seen);
+            Assert.True(Seen.StartsWith("FrmPaySavCard,FrmInputPwd |") && Ui.Unanswered.Count == 0, Seen);
             Assert.Equal(before - total, Balance("V0002"));
         }
 
         [Fact]
         public void Voucher_PaysTheSale_IsMarkedUsedAtTheOffice()
         {
-            RetailGlobal.IsCertUse = true;                                  // nothing in the program sets it (see report)
             Sell("10001");
             Ui.Type(_main, "", Keys.Add);
             Answer(Texts("txtInput", "G0001"), "Confirm");                  // gwq → FrmPayGWQ

@@ -408,6 +408,26 @@ namespace iShop4POS.Tests
             typeof(ThreadDataCheck).GetMethod("DownLoadData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(check, null);
             Assert.True(RetailGlobal.Bll.dbPosItem.IsExist("select 1 from t_sys_mailmsg_info where msg_subject = @s", new SQLiteParameter("@s", "调价通知")));
         }
+
+        [Fact]
+        public void RuleChangedAtTheOffice_ComesWithTheNextDownload()
+        {
+            FrmMain main = OpenMain("1001");
+            Ui.Type(main, "90001", Keys.Enter);                 // the office's IsPrtComplexItem: the combo comes with its parts
+            Assert.Equal(new[] { "90001", "10001", "10002" }, Lines(main).Select(l => l.item_no));
+            Office("update t_sys_branch_option set var_value = '0' where var_id = 'IsPrtComplexItem'");
+            try
+            {
+                TestStore.Download(false);
+                Gfunc.InitSysVar();                             // as at the next login
+                Ui.Type(main, "90001", Keys.Enter);
+                Assert.Equal(4, Lines(main).Count);
+            }
+            finally
+            {
+                Office("update t_sys_branch_option set var_value = '1' where var_id = 'IsPrtComplexItem'");
+            }
+        }
         #endregion
 
         #region promotions
