@@ -20,6 +20,14 @@ namespace iShop4POS
             _cardPass = SIString.TryStr(cardPass).Trim();
         }
 
+        /// <summary>
+        /// 输入的密码
+        /// </summary>
+        public string Password
+        {
+            get { return txtPwd.Text; }
+        }
+
         #region 事件
         private void FrmInputPwd_KeyDown(object sender, KeyEventArgs e)
         {

@@ -17,6 +17,7 @@ namespace iShop4POS
         private string _cardId = string.Empty;
         private string _cardNo = string.Empty;
         private decimal _balance;
+        private string _password = string.Empty;
         private decimal _savCardAmt;
         private string _savCardId = string.Empty;
         private decimal _savMoney;
@@ -228,8 +229,9 @@ namespace iShop4POS
                 return;
             }
 
-            // 储值卡付款需要密码时，在本机验证卡密码
+            // 储值卡付款需要密码时，在本机验证卡密码，扣款时总部再验输入的密码
             string cardPass = SIString.TryStr(row["card_pass"]).Trim();
+            _password = string.Empty;
             if (RetailGlobal.IsVipSavPosNeedPwd && cardPass != string.Empty)
             {
                 FrmInputPwd frmPwd = new FrmInputPwd(cardPass);
@@ -239,6 +241,7 @@ namespace iShop4POS
                     txtCardNo.Focus();
                     return;
                 }
+                _password = frmPwd.Password;
             }
             txtAmt.Focus();
             txtAmt.SelectAll();
@@ -340,8 +343,8 @@ namespace iShop4POS
             try
             {
                 DataTable dtTendVipInfo = RetailGlobal.ServerBll.GetTendVipInfo(_cardId);
-                result = RetailGlobal.ServerBll.SavCardPlusAmt(RetailGlobal.BranchNo, _cardId, _cardNo, string.Empty,
-                    plusAmt, false, Gfunc.GetFlowNo(), RetailGlobal.CashierNo, RetailGlobal.IsStudyFlag, dtTendVipInfo, ref mess);
+                result = RetailGlobal.ServerBll.SavCardPlusAmt(RetailGlobal.BranchNo, _cardId, _cardNo, _password,
+                    plusAmt, _state == SavPayState.PayAmt && RetailGlobal.IsVipSavPosNeedPwd, Gfunc.GetFlowNo(), RetailGlobal.CashierNo, RetailGlobal.IsStudyFlag, dtTendVipInfo, ref mess);
             }
             catch (Exception ex)
             {

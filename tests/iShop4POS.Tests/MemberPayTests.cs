@@ -144,6 +144,21 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void StoredValueCard_TheOfficeRefusesAWrongPassword()
+        {
+            decimal before = Balance("V0002");
+            Sell("10001");
+            Ui.Type(_main, "", Keys.Add);
+            Answer(f => f.DialogResult = DialogResult.Cancel, Texts("txtCardNo", "V0002"), "FindCard", "Confirm");
+            // a wrong password past the till's own check (as if changed at the office meanwhile)
+            Ui.Answer(f => { Ui.Field<Control>(f, "txtPwd").Text = "654321"; f.DialogResult = DialogResult.OK; });
+            Ok();                                                           // 密码错误
+            Ui.Type(_main, "c");
+            Assert.True(Seen.StartsWith("FrmPaySavCard,[") && Ui.Unanswered.Count == 0, Seen);
+            Assert.Equal(before, Balance("V0002"));
+        }
+
+        [Fact]
         public void Voucher_PaysTheSale_IsMarkedUsedAtTheOffice()
         {
             Sell("10001");
