@@ -968,6 +968,7 @@ namespace iShop4POS
                     // from its default "1".
                     if (Gfunc.GetLocalSysParam("pos", "print_cancel_all", "1", RetailGlobal.InitFile) == "1")
                     {
+                        RetailGlobal.PosPrinter.OpenPrinter(RetailGlobal.PrinterName, RetailGlobal.PrinterPort);
                         // In print-at-once mode the items and header were already printed while
                         // the sale was entered, so only the cancel line and footer are added.
                         if (!RetailGlobal.IsPrintAtOnce)
@@ -1008,6 +1009,7 @@ namespace iShop4POS
                         PrintTitle(true);
                         _bIsPrintTitle = true;
                     }
+                    RetailGlobal.PosPrinter.ClosePrinter();
 
                     // Temp data is removed, so the cancelled sale is not restored later.
                     RetailGlobal.Bll.DeleteTempData();

@@ -189,7 +189,7 @@ namespace iShop4POS
         private bool _IsReturnBySheet = false; //是否由小票退货
 
         private bool _bIsPrintHeader = true; //是否打印头部
-        private bool _bIsPrintTitle = true; //是否打印标题
+        private bool _bIsPrintTitle = false; //是否打印标题
         private bool _bIsPrintAgaint = false;//是否补打
 
         

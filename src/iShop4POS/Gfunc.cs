@@ -349,7 +349,10 @@ namespace iShop4POS
             string cmd = GetLocalSysParam("pos", "drawer_ord", string.Empty, RetailGlobal.InitFile);
             if (port == string.Empty || port == "NONE") return;
             if (RetailGlobal.PosCashBox.Open(cmd, port, null))
+            {
                 RetailGlobal.PosCashBox.OpenCashBox();
+                RetailGlobal.Bll.OpenCashBoxNumberAdd(RetailGlobal.CashierNo);
+            }
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -44,12 +45,15 @@ namespace iShop4POS.Tests
             Assert.True(RetailGlobal.PosPrinter.OpenPrinter("Epson TM88III", "COM1"));
             RetailGlobal.PosPrinter.PrintOut("TOTAL 12.50\r\n");
             RetailGlobal.PosPrinter.PrintCut();
+            Gfunc.PrintAtOnce(new List<string> { "CASH 10.00", "CARD 2.50" });   // a slip (cash count, top-up, points)
+            Gfunc.SendToPrint();
             RetailGlobal.PosPrinter.ClosePrinter();
 
             byte[] data = File.ReadAllBytes(file);
             Assert.Equal(new byte[] { 27, 64 }, data.Take(2).ToArray());
             Assert.True(Contains(data, Encoding.ASCII.GetBytes("TOTAL 12.50")));
             Assert.True(Contains(data, 29, 86, 66));
+            Assert.True(Contains(data, Encoding.ASCII.GetBytes("CASH 10.00\nCARD 2.50\n")));
         }
 
         [Fact]

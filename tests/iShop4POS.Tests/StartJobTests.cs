@@ -271,8 +271,10 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
-        public void CanAfterTotal_VoidsTheWholeBill()
+        public void CanAfterTotal_VoidsTheWholeBill_AndPrintsTheVoidSlip()
         {
+            string receipt = Path.Combine(Path.GetTempPath(), "void-" + Guid.NewGuid().ToString("N") + ".out");
+            Gfunc.SetLocalSysParam("ports", "COM1", receipt, RetailGlobal.InitFile);
             FrmMain main = OpenMain("1001");
             Ui.Type(main, FirstItem(), Keys.Enter);
             Ui.Type(main, "", Keys.Add);              // tot
@@ -281,6 +283,7 @@ namespace iShop4POS.Tests
             Assert.Empty(Lines(main));
             Assert.Empty(RetailGlobal.Bll.GetTempSaleRow());
             Assert.Empty(Ui.Unanswered);
+            Assert.Contains(Language.GetString("#0226") + "1001", File.ReadAllText(receipt));
         }
 
         [Fact]
@@ -349,6 +352,7 @@ namespace iShop4POS.Tests
             FrmMain main = OpenMain("1001");
             Ui.Type(main, "x");
             Assert.Equal(new byte[] { 27, 112, 0, 60, 255 }, File.ReadAllBytes(port));
+            Assert.Equal(1, RetailGlobal.Bll.GetOpenCashBoxNumber("1001", DateTime.Today));   // 开钱箱次数 on the cash count
         }
 
         [Fact]

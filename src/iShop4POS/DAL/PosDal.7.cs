@@ -171,6 +171,7 @@ namespace iShop4POS.DAL
                         // The flow number comes from the argument, not the row, since the query
                         // does not select flow_no.
                         payflow.flow_no = flowNo.Trim();
+                        payflow.branch_no = dr["branch_no"].ToString().Trim();
                         payflow.sale_amount = Convert.ToDecimal(dr["sale_amount"]);
                         payflow.pay_way = dr["pay_way"].ToString().Trim();
                         payflow.sell_way = Convert.ToChar(dr["sell_way"]);
@@ -230,6 +231,7 @@ namespace iShop4POS.DAL
                                 t_rm_payflow payflow = new t_rm_payflow();
                                 payflow.flow_id = Convert.ToInt32(dr1["flow_id"]);
                                 payflow.flow_no = flowNo.Trim();
+                                payflow.branch_no = dr1["branch_no"].ToString().Trim();
                                 payflow.sale_amount = Convert.ToDecimal(dr1["sale_amount"]);
                                 payflow.pay_way = dr1["pay_way"].ToString().Trim();
 

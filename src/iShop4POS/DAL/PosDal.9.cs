@@ -47,7 +47,7 @@ namespace iShop4POS.DAL
 
                 SQLiteCommand cmd = new SQLiteCommand(sql, dbPosSale);
                 cmd.Transaction = tran;
-                cmd.Parameters.Add(new SQLiteParameter("@cashierId", DbType.AnsiString, cashierId));
+                cmd.Parameters.Add(new SQLiteParameter("@cashierId", cashierId));
                 object objResult = cmd.ExecuteScalar();
                 // A count of zero means this cashier has not opened the drawer yet today, so a row
                 // starting at 1 is inserted; any other count bumps the existing row's number by
@@ -64,7 +64,7 @@ namespace iShop4POS.DAL
                 // the same transaction and its own copy of the cashier parameter.
                 cmd = new SQLiteCommand(sql, dbPosSale);
                 cmd.Transaction = tran;
-                cmd.Parameters.Add(new SQLiteParameter("@cashierId", DbType.AnsiString, cashierId));
+                cmd.Parameters.Add(new SQLiteParameter("@cashierId", cashierId));
                 cmd.ExecuteNonQuery();
 
                 tran.Commit();
@@ -103,7 +103,7 @@ namespace iShop4POS.DAL
                 string sql = "select number from t_rm_opendrawer_number where oper_date = '" + date.ToString("yyyy-MM-dd") + "' and cashier_id = @cashierId";
                 SQLiteCommand cmd = new SQLiteCommand(sql, dbPosSale);
 
-                cmd.Parameters.Add(new SQLiteParameter("@cashierId", DbType.AnsiString, cashierId));
+                cmd.Parameters.Add(new SQLiteParameter("@cashierId", cashierId));
                 object objResult = cmd.ExecuteScalar();
                 // No row for that cashier and day gives a null result, which is reported as zero
                 // openings rather than an error.

@@ -137,7 +137,7 @@ namespace iShop4POS.Device
         }
 
         /// <summary>
-        /// 打印多行(Windows 打印机)
+        /// 打印多行,每行后换行
         /// </summary>
         public void PrintOut(List<t_pos_printer_out> listPrint)
         {
@@ -155,11 +155,11 @@ namespace iShop4POS.Device
             {
                 if (line.BigFont)
                 {
-                    PrintOutBig(line.Text);
+                    PrintOutBig(line.Text + "\n");
                 }
                 else
                 {
-                    PrintOut(line.Text);
+                    PrintOut(line.Text + "\n");
                 }
             }
         }
