@@ -1,22 +1,22 @@
 namespace iShop4POS
 {
     /// <summary>
-    /// 下拉框选项：显示文字 + 键值
+    /// 下拉框选项：显示的 Key + 值 Value（ToString 返回 Value）
     /// </summary>
     public class ListItem
     {
-        public string Text { get; set; }
         public string Key { get; set; }
+        public string Value { get; set; }
 
-        public ListItem(string text, string key)
+        public ListItem(string key, string value)
         {
-            Text = text;
             Key = key;
+            Value = value;
         }
 
         public override string ToString()
         {
-            return Text;
+            return Value;
         }
     }
 }

@@ -214,6 +214,46 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void CustomerOrderDeposit_AndItsRefund_AreInTheCashCount()
+        {
+            string tel = DateTime.Now.ToString("HHmmssfff");
+            RetailGlobal.FlowNo = 900;                                      // the office keeps other tests' order numbers
+            Sell("10001");
+            Answer(Texts("txtCusName", "赵六", "txtCusTel", tel, "txtOrdAmt", "1.50"), "Confirm");
+            Ui.Type(_main, "z");
+            Assert.True(1.50m == CashDue(), Seen);
+
+            object orderNo = Office("select flow_no from t_rm_cusorder where cus_tel = @t", "@t", tel);
+            Answer(Texts("txtFlowNo", orderNo.ToString()), "QueryOrder", "ReturnDeposit"); // 退订金
+            Ui.Answer(f => f.DialogResult = DialogResult.OK);
+            Ui.Type(_main, "z");
+            Assert.True(Ui.Unanswered.Count == 0 && "2".Equals(Office("select status from t_rm_cusorder where flow_no = @f", "@f", orderNo)), Seen);
+            Assert.True(0m == CashDue(), Seen);
+        }
+
+        /// <summary>
+        /// 应交现金 as the cash count (F8) shows it.
+        /// </summary>
+        private decimal CashDue()
+        {
+            decimal cash = -1;
+            Ui.Answer(f => { cash = Ui.Field<decimal>(f, "_cashAmt"); f.DialogResult = DialogResult.Cancel; });
+            Ui.Type(_main, "", Keys.F8);
+            return cash;
+        }
+
+        [Fact]
+        public void OtherPayWay_PaysPartOfTheSale()
+        {
+            Sell("20001");
+            Ui.Type(_main, "", Keys.Add);
+            Answer(f => Ui.Call<object>(f, "btnOk_Click", null, EventArgs.Empty), Texts("txtAmount", "5.00"));   // fkf → FrmPayWay
+            Ui.Type(_main, "", Keys.Oemcomma);
+            Assert.True(Seen.StartsWith("FrmPayWay |") && Ui.Unanswered.Count == 0, Seen);
+            Assert.Contains(Ui.Field<List<t_rm_payflow>>(_main, "_listPayFlow"), p => p.pay_way == "RMB" && p.pay_amount == 5m);
+        }
+
+        [Fact]
         public void NonSaleIncome_ReachesTheOffice()
         {
             string item = "押金" + DateTime.Now.ToString("HHmmssfff");

@@ -213,7 +213,7 @@ namespace iShop4POS.BLL
         }
 
         /// <summary>
-        /// 订货单连同订金送总部
+        /// 订货单连同订金送总部，订金记入本机现金收入
         /// </summary>
         public bool SavePosCusOrder(string flowNo, string storeNo, string counterNo, string saleMan, string shiftNo, string posId,
             string cashierNo, t_rm_cusorder cusOrder, List<t_rm_saleflow> listSaleflow, t_rm_payflow payFlow)
@@ -227,12 +227,28 @@ namespace iShop4POS.BLL
             order.Rows.Add(flowNo, storeNo, cusOrder.CusNo, cusOrder.CusName, cusOrder.CusTel, cusOrder.CusAddr, cusOrder.CusOrdAmt, cusOrder.OrdDate, cusOrder.Memo, cashierNo);
             ds.Tables.Add(ToTable("t_rm_saleflow", listSaleflow));
             ds.Tables.Add(ToTable("t_rm_payflow", listPayflow));
-            return RetailGlobal.ServerBll.SavePosCusOrder(ds);
+            if (!RetailGlobal.ServerBll.SavePosCusOrder(ds)) return false;
+            SaveOrderCash(flowNo, storeNo, counterNo, saleMan, cashierNo, '+', payFlow.pay_amount, payFlow.pay_name);
+            return true;
         }
 
+        /// <summary>
+        /// 总部登记退订，退还的订金记入本机现金支出
+        /// </summary>
         public bool ReturnPosCusOrder(string flowNo, string oldFlowNo, string storeNo, string cashierNo, string counterNo, string saleMan, decimal orderAmt)
         {
-            return RetailGlobal.ServerBll.ReturnPosCusOrder(flowNo, oldFlowNo, storeNo, cashierNo, counterNo, saleMan);
+            if (!RetailGlobal.ServerBll.ReturnPosCusOrder(flowNo, oldFlowNo, storeNo, cashierNo, counterNo, saleMan)) return false;
+            SaveOrderCash(flowNo, storeNo, counterNo, saleMan, cashierNo, '-', orderAmt, "退订货订金");
+            return true;
+        }
+
+        /// <summary>
+        /// 订金的收（+）退（-）：sale.db 的人民币非交易收支，对账时计入应交现金
+        /// </summary>
+        private void SaveOrderCash(string flowNo, string storeNo, string counterNo, string saleMan, string cashierNo, char sellWay, decimal amt, string memo)
+        {
+            SaveFJYBill(new t_rm_payflow { flow_id = 1, flow_no = flowNo, branch_no = storeNo, sell_way = sellWay, sale_amount = amt, pay_way = "RMB",
+                coin_rate = 1, pay_amount = amt, oper_date = DateTime.Now, oper_id = cashierNo, counter_no = counterNo, sale_man = saleMan, memo = memo });
         }
 
         /// <summary>
