@@ -193,10 +193,11 @@ namespace HeadOffice
         [WebMethod]
         public DataSet GetPayCash(string branchNo, string cashierId, DateTime dtFrom, DateTime dtTo)
         {
+            // 后台现金（同本机 PosDal.GetPayCash 的 t_rm_rmbcash_info）：人民币及 pay_flag 1、6 的付款，A 加，B、D 减
             DataSet ds = new DataSet("pay_cash");
-            ds.Tables.Add(Db.Query("t_rm_payflow", "select p.pay_way, (select pay_name from t_bd_payment_info where pay_way = p.pay_way and pay_flag = '0') as pay_name, " +
-                "sum(p.pay_amount) as pay_amount, sum(p.pay_amount * ifnull(p.coin_rate,1)) as convert_amt, count(distinct p.flow_no) as bill_count " +
-                "from t_rm_payflow p where p.branch_no = @b and (@c = '' or p.oper_id = @c) and p.oper_date >= @from and p.oper_date <= @to group by p.pay_way",
+            ds.Tables.Add(Db.Query("t_rm_rmbcash_info", "select ifnull(sum(case p.sell_way when 'A' then p.pay_amount when 'B' then -p.pay_amount when 'D' then -p.pay_amount else 0 end),0) as SumRMB " +
+                "from t_rm_payflow p where (p.pay_way = 'RMB' or p.pay_way in (select pay_way from t_bd_payment_info where pay_flag in ('1','6'))) " +
+                "and p.branch_no = @b and (@c = '' or p.oper_id = @c) and p.oper_date >= @from and p.oper_date <= @to",
                 "@b", branchNo, "@c", cashierId ?? "", "@from", dtFrom.ToString("yyyy-MM-dd HH:mm:ss"), "@to", dtTo.ToString("yyyy-MM-dd HH:mm:ss")));
             return ds;
         }
@@ -355,7 +356,7 @@ namespace HeadOffice
                     n += Db.Cmd(conn, "insert into t_rm_vip_goods_flow(branch_no,card_id,item_no,vg_num,vg_vip_num,oper_id,oper_date) values(@b,@c,@i,@num,@vip,@oper,datetime('now','localtime'))",
                         new object[] { "@b", branchNo, "@c", card_id, "@i", row["item_no"], "@num", Db.Dec(row["vg_num"]), "@vip", Db.Dec(row["vg_vip_num"]), "@oper", operId }).ExecuteNonQuery();
                 }
-                Db.Cmd(conn, "update t_rm_vip_info set dec_num = ifnull(dec_num,0) + @acc, now_acc_num = ifnull(now_acc_num,0) - @acc where card_id = @c",
+                n += Db.Cmd(conn, "update t_rm_vip_info set dec_num = ifnull(dec_num,0) + @acc, now_acc_num = ifnull(now_acc_num,0) - @acc where card_id = @c",
                     new object[] { "@acc", adAcc, "@c", card_id }).ExecuteNonQuery();
                 tran.Commit();
                 return n;

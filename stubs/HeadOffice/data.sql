@@ -624,11 +624,11 @@ insert into t_bd_item_brand(item_brand,item_brandname,item_flag,display_flag) va
 insert into t_bd_item_brand(item_brand,item_brandname,item_flag,display_flag) values('B02','洁白','0','1');
 
 insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
-  values('10001','6900000000011','矿泉水550ml','矿泉水','0101','B01','清泉','个','550ml',1.2,2.0,2.0,1.8,0,0,0,0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,2.0,'0');
+  values('10001','6900000000011','矿泉水550ml','矿泉水','0101','B01','清泉','个','550ml',1.2,2.0,2.0,1.8,0,0,0,0,'0','0','1','0','1','1','1','1','1','A','2024-01-01 00:00:00','1',1,2.0,'0');
 insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
   values('10002','6900000000028','橙汁1L','橙汁','0101','B01','清泉','个','1L',5.0,8.5,8.5,8.0,0,0,0,0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,8.5,'0');
 insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
-  values('20001','6900000000035','牙膏120g','牙膏','02','B02','洁白','个','120g',6.0,12.0,12.0,11.0,0,0,0,0,'0','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,12.0,'0');
+  values('20001','6900000000035','牙膏120g','牙膏','02','B02','洁白','个','120g',6.0,12.0,12.0,11.0,0,0,0,0,'0','0','1','0','1','1','1','1','1','A','2024-01-01 00:00:00','1',1,12.0,'0');
 insert into t_bd_item_info(item_no,item_subno,item_name,item_subname,item_clsno,item_brand,item_brandname,unit_no,item_size,price,base_price,sale_price,vip_price,vip_price2,vip_price3,vip_price4,vip_price5,combine_sta,measure_flag,status,sale_flag,display_flag,en_gift,change_price,en_dis,branch_price,item_sup_flag,build_date,vip_acc_flag,vip_acc_num,scheme_price,base_sn_flag)
   values('90001','6900000000042','饮料组合装','组合装','0101','B01','清泉','套','',6.0,9.9,9.9,9.5,0,0,0,0,'1','0','1','0','1','1','0','1','1','A','2024-01-01 00:00:00','1',1,9.9,'0');
 
@@ -660,6 +660,7 @@ insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_fla
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('SHP','0','购物券',1,0,'0','0','');
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('VIP','0','积分付款',1,0,'0','0','');
 insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('DJF','0','订金',1,0,'1','0','');
+insert into t_bd_payment_info(pay_way,pay_flag,pay_name,rate,default_amt,acc_flag,jf_flag,pay_memo) values('CHQ','0','支票',1,0,'1','1','');
 
 -- 会员类型 01（九五折，可储值）；积分达 1000 九折
 insert into t_rm_vip_type(type_id,type_name,sale_way,discount,oper_id,oper_date,acc_flag,acc_amt,sale_amt,limit_times,card_type,ic_type,saving_flag,memo,price_type,item_flag,update_acc,update_amt)

@@ -99,10 +99,7 @@ namespace iShop4POS.Tests
         [Fact]
         public void PriceKey_ChangesTheLinePriceAndTotal()
         {
-            // the office's items all refuse a price change; one is let through as the office would
-            RetailGlobal.Bll.dbPosItem.ExecuteSql("update t_bd_item_info set change_price = '1' where item_no = @no",
-                new System.Data.SQLite.SQLiteParameter("@no", Item(0)));
-            Ui.Type(_main, Item(0), Keys.Enter);
+            Ui.Type(_main, Item(0), Keys.Enter);      // 10001: the office lets its price change
             Click("btnOK", "txtNumber", "1.50");
             Ui.Type(_main, "w");      // prc
             Assert.Empty(Ui.Unanswered);

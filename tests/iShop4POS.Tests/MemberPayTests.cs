@@ -254,6 +254,18 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void PointsRedemption_WithNoGift_ReportsDone()
+        {
+            Answer(Texts(), "VipDec");                                      // F4 → FrmVipQueryChoose, 积分兑换
+            Answer(f => { Ui.Call<object>(f, "GetCardId", false); Ui.Field<Control>(f, "tbxAcc").Text = "10"; Ui.Call<object>(f, "SaveAcc"); f.Close(); },
+                Texts("tbxVipno", "V0001"));
+            Ui.Answer(f => f.DialogResult = DialogResult.Yes);             // 是否确认兑换
+            Ok();
+            Ui.Type(_main, "", Keys.F4);
+            Assert.True(Seen.Contains("[" + Language.GetString("#03591")) && Ui.Unanswered.Count == 0, Seen);
+        }
+
+        [Fact]
         public void NonSaleIncome_ReachesTheOffice()
         {
             string item = "押金" + DateTime.Now.ToString("HHmmssfff");
