@@ -552,11 +552,11 @@ namespace iShop4POS
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The form cannot close while sale rows are bound, so an open receipt is never
-            // dropped. LoginParm is cleared so the login form does not act on this attempt.
             // 锁屏、屏保只是回到登录界面，不是退出
             if (_frmLogin.LoginParm == "LOCK" || _frmLogin.LoginParm == "SCREEN")
                 return;
+            // The form cannot close while sale rows are bound, so an open receipt is never
+            // dropped. LoginParm is cleared so the login form does not act on this attempt.
             if (bindingSaleFlow.Count > 0)//有商品时不能退出
             {
                 _frmLogin.LoginParm = "";
