@@ -959,6 +959,7 @@ namespace iShop4POS
                     lbBTotalAmt.Text = ((CurSaleWay == PosSaleWay.Return ? (Convert.ToDecimal(SaleTotalAmt.ToString(RetailGlobal.PosSaleAmtPoint)) != 0 ? "-" : "") : (""))+ SaleTotalAmt.ToString(RetailGlobal.PosSaleAmtPoint));
                 }
                 lbTotalAmt.Refresh();
+                lbBPrefAmt.Text = _saleTotalPreAmt.ToString(RetailGlobal.PosSaleAmtPoint);
 
                 // The customer display shows whichever row the binding source's cursor is on. If
                 // that row isn't a t_rm_saleflow, the display is cleared and the method returns.

@@ -614,17 +614,23 @@ namespace iShop4POS
                 // price.
                 decimal rate = itemSourcePrice <= 0 ? 1 : Math.Round(newSaleflow.sale_price / itemSourcePrice, 4);
                 List<t_bd_item_combsplit> lsItemSplit = RetailGlobal.Bll.GetListCombsplit(newSaleflow.item_no);
+                // The parts stand for the bundle: its line goes, and what the parts before the last
+                // leave of the bundle's amount is the last part's amount.
+                decimal bundleAmtLeft = SIString.Round(newSaleflow.sale_price * newSaleflow.sale_qnty);
+                if (lsItemSplit.Count > 0) bindingSaleFlow.Remove(newSaleflow);
                 foreach (t_bd_item_combsplit itemSplit in lsItemSplit)
                 {
                     // Requests each part at the bundle quantity times the part's quantity per
                     // bundle, so 2 bundles of a part counted 3 per bundle adds a line of 6.
                     t_rm_saleflow flow = RetailGlobal.Bll.GetItemInfo(RetailGlobal.BranchNo, itemSplit.item_no, (newSaleflow.sale_qnty * itemSplit.item_qty), RetailGlobal.PrtItemName.Equals("4"), RetailGlobal.VipPriceType);
-                    // Multiplies the part quantity by the part's source price and rounds to the
-                    // price precision. With quantity 1 and a source price of 40, this gives 40,
-                    // and at a rate of 0.9 the part is priced at 36 with a pref_amt of 4.
+                    // Multiplies the part quantity by the part's source price, and the amount by the
+                    // rate. With quantity 1 and a source price of 40, this gives 40, and at a rate
+                    // of 0.9 the part is priced at 36 with a pref_amt of 4.
                     itemSourceAmt = Math.Round(flow.sale_qnty * flow.source_price, Convert.ToInt32(RetailGlobal.PosSalePrcPoint.Substring(1, 1)));
-                    flow.sale_price = Math.Round(itemSourceAmt * rate, Convert.ToInt32(RetailGlobal.PosSalePrcPoint.Substring(1, 1)));
-                    flow.sale_money = Math.Round(flow.sale_qnty * flow.sale_price, Convert.ToInt32(RetailGlobal.PosSaleAmtPoint.Substring(1, 1)));
+                    flow.sale_money = itemSplit == lsItemSplit[lsItemSplit.Count - 1] ? bundleAmtLeft : Math.Round(itemSourceAmt * rate, Convert.ToInt32(RetailGlobal.PosSaleAmtPoint.Substring(1, 1)));
+                    bundleAmtLeft -= flow.sale_money;
+                    flow.sale_price = flow.sale_money / flow.sale_qnty;
+                    flow.last_item_name = RetailGlobal.Bll.ItemNameFormat(flow.item_no, flow.item_name);
                     // Tags split parts with "cs" so they can be told apart from lines entered
                     // directly.
                     flow.spec_flag = "cs";

@@ -891,6 +891,8 @@ namespace iShop4POS
 
                         RetailGlobal.Bll.WriteSysLog(RetailGlobal.LogFile, string.Format(Language.GetString("#0136"), delSaleFlow.item_no + " " + delSaleFlow.sale_qnty.ToString(RetailGlobal.PosSaleNumPoint)),
                             string.Format(Language.GetString("#0136"), delSaleFlow.item_no + " " + delSaleFlow.sale_qnty.ToString(RetailGlobal.PosSaleNumPoint)), 1);
+
+                        ClearInput();
                     }
                 }
                 else

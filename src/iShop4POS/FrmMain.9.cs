@@ -538,9 +538,9 @@ namespace iShop4POS
             if (RetailGlobal.IsPrintMemo)
             {
                 strRowStr = string.Format("备注：{0}", saleItem.memo);
-                // The memo line is passed its own length as width, so it is printed left-aligned
+                // The memo line is passed its own width in bytes, so it is printed left-aligned
                 // without cutting.
-                plistPrintString.Add(new PrintString(strRowStr, strRowStr.Length, TextAlign.Left));
+                plistPrintString.Add(new PrintString(strRowStr, System.Text.Encoding.Default.GetByteCount(strRowStr), TextAlign.Left));
             }
             // When isPrint is false the rows are only returned, so the caller can gather them into
             // one print job.

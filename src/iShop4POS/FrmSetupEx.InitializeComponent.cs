@@ -716,7 +716,7 @@ namespace iShop4POS
             this.label45.AutoSize = true;
             this.label45.Location = new System.Drawing.Point(12, 139);
             this.label45.Name = "label45";
-            this.label45.Text = "锁屏时间(秒):";
+            this.label45.Text = "锁屏时间(分钟):";
             // 
             // nudSystemRest
             // 
@@ -735,7 +735,7 @@ namespace iShop4POS
             this.label17.AutoSize = true;
             this.label17.Location = new System.Drawing.Point(12, 169);
             this.label17.Name = "label17";
-            this.label17.Text = "屏保时间(秒):";
+            this.label17.Text = "屏保时间(分钟):";
             // 
             // nudScreenSaveTime
             // 
@@ -2495,7 +2495,6 @@ namespace iShop4POS
             // combRWName
             // 
             this.combRWName.Items.AddRange(new object[] {
-            "NONE",
             "MW_RF35LT"});
             this.combRWName.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.combRWName.FormattingEnabled = true;

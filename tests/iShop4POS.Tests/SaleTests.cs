@@ -59,6 +59,19 @@ namespace iShop4POS.Tests
                 Ui.Type(_main, item, Keys.Enter);
             Ui.Type(_main, "2u");
             Assert.Equal(new[] { "10001", "20001" }, Lines.Select(l => l.item_no));
+            Ui.Field<BindingSource>(_main, "bindingSaleFlow").Position = 0;
+            Ui.Type(_main, "u");      // the typed 2 is spent: the selected line goes
+            Assert.Equal(new[] { "20001" }, Lines.Select(l => l.item_no));
+        }
+
+        [Fact]
+        public void ComboItem_IsSoldAsItsNamedParts_AtTheComboPrice()
+        {
+            // 90001 (9.90) is 2 × 10001 and 1 × 10002; the office's IsPrtComplexItem splits it
+            Ui.Type(_main, "90001", Keys.Enter);
+            Assert.Equal(new[] { "10001", "10002" }, Lines.Select(l => l.item_no));
+            Assert.All(Lines, l => Assert.NotEmpty(l.last_item_name));
+            Assert.Equal(9.9m, Ui.Call<decimal>(_main, "GetTotalAmt"));
         }
 
         [Fact]
@@ -94,6 +107,8 @@ namespace iShop4POS.Tests
             Assert.Empty(Ui.Unanswered);
             Assert.All(Lines, l => Assert.Equal(7.5m, l.sale_price));
             Assert.Equal(15m, Ui.Call<decimal>(_main, "GetTotalAmt"));
+            Ui.Type(_main, "", Keys.Add);                 // tot: the pay panel shows the discount
+            Assert.Equal("2.00", Ui.Field<Label>(_main, "lbBPrefAmt").Text);
         }
 
         private static string FirstItem()

@@ -454,14 +454,14 @@ namespace iShop4POS.Tests
         {
             FrmMain main = OpenMain("1001");
             Ui.Type(main, "90001", Keys.Enter);                 // the office's IsPrtComplexItem: the combo comes with its parts
-            Assert.Equal(new[] { "90001", "10001", "10002" }, Lines(main).Select(l => l.item_no));
+            Assert.Equal(new[] { "10001", "10002" }, Lines(main).Select(l => l.item_no));
             Office("update t_sys_branch_option set var_value = '0' where var_id = 'IsPrtComplexItem'");
             try
             {
                 TestStore.Download(false);
                 Gfunc.InitSysVar();                             // as at the next login
                 Ui.Type(main, "90001", Keys.Enter);
-                Assert.Equal(4, Lines(main).Count);
+                Assert.Equal(3, Lines(main).Count);
             }
             finally
             {

@@ -146,31 +146,10 @@ namespace iShop4POS.DAL
                 lstM.Add(model);
 
                 model = new t_rm_function();
-                model.func_id = "cha";
-                model.func_name = "换货";
-                model.func_udname = "换货";
-                model.pos_key = "h";
-                lstM.Add(model);
-
-                model = new t_rm_function();
                 model.func_id = "mem";
                 model.func_name = "备注";
                 model.func_udname = "备注";
                 model.pos_key = "i";
-                lstM.Add(model);
-
-                model = new t_rm_function();
-                model.func_id = "gut";
-                model.func_name = "找零";
-                model.func_udname = "找零";
-                model.pos_key = "n";
-                lstM.Add(model);
-
-                model = new t_rm_function();
-                model.func_id = "nti";
-                model.func_name = "上报需求";
-                model.func_udname = "上报需求";
-                model.pos_key = "r";
                 lstM.Add(model);
 
                 model = new t_rm_function();
