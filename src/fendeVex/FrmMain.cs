@@ -250,7 +250,6 @@ namespace iShop4POS
                 }
 
                 _curSaleWay = PosSaleWay.Return;
-                RetailGlobal.RetInSales = false;
             }
             if (IsReturnBySheet)
             {

@@ -486,7 +486,7 @@ namespace iShop4POS
                                                      _vipSaleState ? _vipInfo : null, _listSaleFlow, _listPayFlow);
                       
                         lbVipName.Text = "";
-                        if (payWay == "SHP" && RetailGlobal.IsCertUse) //购物券修改
+                        if (RetailGlobal.IsCertUse) //购物券修改：单上每张购物券
                         {
                             RetailGlobal.Bll.UpdateGift(_listPayFlow);
                         }

@@ -541,6 +541,7 @@ namespace iShop4POS
             if (RetailGlobal.IsAdvancePrintTitle)
             {
                 PrintTitle(true);
+                _bIsPrintTitle = true;
             }
 
             if (RetailGlobal.PosPrinter.IsWindowPrinter)

@@ -71,7 +71,7 @@ namespace iShop4POS
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(340, 130);
+            this.ClientSize = new System.Drawing.Size(340, 150);
             this.ControlBox = false;
             this.Controls.Add(this.lblTitle);
             this.Controls.Add(this.lblFlowNo);

@@ -166,6 +166,29 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void ReturnWithoutReceipt_LeavesTheReceiptChecksOn()
+        {
+            decimal total;
+            string saleNo = SellForCash(Item(0), out total);
+            Click("btnOk");                                   // FrmReturnMemo: cash
+            Ui.Answer(f => f.DialogResult = DialogResult.No);  // without a receipt
+            Ui.Type(_main, "a");
+            Ui.Type(_main, Item(1), Keys.Enter);
+            Ui.Type(_main, "", Keys.Add);                      // paid back
+            Ui.Type(_main, "", Keys.Space);
+
+            Click("btnOk");
+            Ui.Answer(f => f.DialogResult = DialogResult.OK);  // by receipt
+            Click("btnOk", "txtFlowNo", saleNo);
+            Click("btnOk");
+            Ui.Type(_main, "a");
+            Ui.Answer(f => f.DialogResult = DialogResult.OK);  // #0190: not on that bill
+            Ui.Type(_main, Item(1), Keys.Enter);
+            Assert.Empty(Ui.Unanswered);
+            Assert.Equal(new[] { Item(0) }, Lines.ConvertAll(l => l.item_no));
+        }
+
+        [Fact]
         public void BillLookup_RePrintsTheReceipt()
         {
             string receipt = PrinterToFile();

@@ -159,12 +159,13 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
-        public void Voucher_PaysTheSale_IsMarkedUsedAtTheOffice()
+        public void Voucher_PaysPartOfTheSale_IsMarkedUsedAtTheOffice()
         {
-            Sell("10001");
+            for (int i = 0; i < 5; i++) Sell("20001");                      // 60.00, G0001 is 50.00
             Ui.Type(_main, "", Keys.Add);
             Answer(Texts("txtInput", "G0001"), "Confirm");                  // gwq → FrmPayGWQ
             Ui.Type(_main, "", Keys.Oemplus);
+            Ui.Type(_main, "10", Keys.Enter);                               // the rest in cash
             Assert.True(Seen.StartsWith("FrmPayGWQ |") && Ui.Unanswered.Count == 0, Seen);
             Assert.Equal("1", Office("select status from t_rm_gift_certificate where giftcert_no = 'G0001'"));
         }
@@ -243,6 +244,12 @@ namespace iShop4POS.Tests
             Ui.Type(_main, "z");
             Assert.True(Ui.Unanswered.Count == 0 && "2".Equals(Office("select status from t_rm_cusorder where flow_no = @f", "@f", orderNo)), Seen);
             Assert.True(0m == CashDue(), Seen);
+
+            Answer(f => Ui.Field<Button>(f, "btnOk").PerformClick(), Texts());                       // FrmReturnMemo: cash
+            Ui.Answer(f => f.DialogResult = DialogResult.OK);                                         // by receipt
+            Answer(f => Ui.Field<Button>(f, "btnOk").PerformClick(), Texts("txtFlowNo", orderNo.ToString())); // FrmRetInputFlowNo: the order's number
+            Ui.Type(_main, "a");
+            Assert.True(Ui.Unanswered.Count == 0 && Seen.Contains(string.Format(Language.GetString("#0142"), orderNo)), Seen);
         }
 
         /// <summary>

@@ -243,11 +243,13 @@ namespace iShop4POS.BLL
         }
 
         /// <summary>
-        /// 订金的收（+）退（-）：sale.db 的人民币非交易收支，对账时计入应交现金
+        /// 订金的收（+）退（-）：sale.db 的人民币非交易收支，对账时计入应交现金；
+        /// 记在自己的单号下（订货单号之后的下一个），订货单号不算本机的销售小票
         /// </summary>
         private void SaveOrderCash(string flowNo, string storeNo, string counterNo, string saleMan, string cashierNo, char sellWay, decimal amt, string memo)
         {
-            SaveFJYBill(new t_rm_payflow { flow_id = 1, flow_no = flowNo, branch_no = storeNo, sell_way = sellWay, sale_amount = amt, pay_way = "RMB",
+            Gfunc.SetFlowNo();
+            SaveFJYBill(new t_rm_payflow { flow_id = 1, flow_no = Gfunc.GetFlowNo(), branch_no = storeNo, sell_way = sellWay, sale_amount = amt, pay_way = "RMB",
                 coin_rate = 1, pay_amount = amt, oper_date = DateTime.Now, oper_id = cashierNo, counter_no = counterNo, sale_man = saleMan, memo = memo });
         }
 
