@@ -180,9 +180,12 @@ namespace iShop4POS
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
 			// Ends the whole application, not only this dialog. Esc triggers this too, because
-			// btnExit is the CancelButton.
+			// btnExit is the CancelButton. The forms that opened this dialog wait in message loops
+			// of their own, which the quit of Application.Exit does not end: once every form is
+			// closed, the process ends here.
 			Close();
 			Application.Exit();
+			if (Application.OpenForms.Count == 0) Environment.Exit(0);
 		}
 
 		/// <summary>
@@ -207,15 +210,15 @@ namespace iShop4POS
 				btnGetInc.Enabled = flag;
 				btnExit.Enabled = flag;
 				// In auto mode a failed sync leaves only the full sync available, and a successful
-				// one closes the dialog. This check runs every time the buttons are switched back
-				// on.
+				// one ends the dialog (DialogResult, which also ends it while the form under it is
+				// active). This check runs every time the buttons are switched back on.
 				if (_isAutoDownload && _isSucces == false)
 				{
 					btnGetInc.Enabled = false;
 				}
 				if (_isAutoDownload && _isSucces)
 				{
-					this.Close();
+					this.DialogResult = DialogResult.OK;
 				}
 			}
 		}

@@ -652,11 +652,16 @@ namespace iShop4POS
                 }
             }
 
-            // F2 登录：先下载资料
+            // F2 登录：先下载资料（与下载键相同的联网检查；不通时提示后照常进入）
             if (_isEnterToDownloadData)
             {
                 _isEnterToDownloadData = false;
-                new FrmDataExchange(true, false).ShowDialog();
+                if (!ThreadPosOnline.IsOnline)
+                    MessageBox.Show(Language.GetString("#711"), RetailGlobal.AppTitle);
+                else if (!RetailGlobal.ServerBll.TestConnection())
+                    MessageBox.Show(Language.GetString("#0111"), RetailGlobal.AppTitle);
+                else
+                    new FrmDataExchange(true, false).ShowDialog();
             }
 
             SetupSelectedEnter();

@@ -156,17 +156,42 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
-        public void LoginWithF2_OpensTheDataDownloadBeforeTheSaleScreen()
+        public void LoginWithF2_TheDownloadEndsItselfWhileTheLoginIsActive()
         {
             List<string> opened = new List<string>();
-            bool byItself = false;                  // the download runs by itself and closes when done
-            Ui.Answer(f => { opened.Add(f.GetType().Name); byItself = ((FrmDataExchange)f).IsAutoDownload; if (!byItself) f.Close(); });
-            Ui.Answer(f => { opened.Add(f.GetType().Name); f.Close(); });
-            Login(ShowLogin(), "1001", "1001", Keys.F2);
+            bool stuck = false;
+            FrmLogin login = new FrmLogin(new FrmBackground());
+            _forms.Add(login);
+            // the login shown as the program shows it, and in front, as on a desktop
+            Ui.Answer(l => l.BeginInvoke((Action)(() => { GiveFocus(l); Login(login, "1001", "1001", Keys.F2); })));
+            Ui.Answer(f =>
+            {
+                opened.Add(f.GetType().Name);        // FrmDataExchange: downloads and must end by itself
+                Timer guard = new Timer { Interval = 30000 };
+                guard.Tick += (s, e) => { guard.Stop(); if (!f.IsDisposed && f.Visible) { stuck = true; f.DialogResult = DialogResult.Cancel; } };
+                guard.Start();
+            });
+            Ui.Answer(f => { opened.Add(f.GetType().Name); f.Close(); login.BeginInvoke((Action)(() => login.DialogResult = DialogResult.Cancel)); });
+            login.ShowDialog();
+            Assert.False(stuck);
             Assert.Equal(new[] { "FrmDataExchange", "FrmMain" }, opened);
-            Assert.True(byItself);
             Assert.Empty(Ui.Unanswered);
         }
+
+        /// <summary>X input focus to the form, as a desktop's window manager gives it to the window in front.</summary>
+        private static void GiveFocus(Form f)
+        {
+            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            IntPtr display = (IntPtr)x11.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            XSetInputFocus(display, f.Handle, 2, IntPtr.Zero);
+            XSync(display, false);
+        }
+
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+        [System.Runtime.InteropServices.DllImport("libX11")]
+        private static extern int XSync(IntPtr display, bool discard);
 
         [Fact]
         public void SetupFromLogin_SavesAChangedSetting_AndShowsItWhenReopened()

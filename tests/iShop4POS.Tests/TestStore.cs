@@ -45,7 +45,8 @@ namespace iShop4POS.Tests
             Timer guard = new Timer { Interval = 60000 };
             guard.Tick += (s, e) => { guard.Stop(); frm.Close(); };
             guard.Start();
-            Application.Run(frm);
+            Ui.Answer(f => { });                // it runs and ends by itself
+            frm.ShowDialog();                   // as the program shows it
             guard.Stop();
         }
 
