@@ -107,8 +107,7 @@ namespace iShop4POS.Tests
             Assert.Empty(Ui.Unanswered);
             Assert.All(Lines, l => Assert.Equal(7.5m, l.sale_price));
             Assert.Equal(15m, Ui.Call<decimal>(_main, "GetTotalAmt"));
-            Ui.Type(_main, "", Keys.Add);                 // tot: the pay panel shows the discount
-            Assert.Equal("2.00", Ui.Field<Label>(_main, "lbBPrefAmt").Text);
+            Assert.Equal("2.00", Ui.Field<Label>(_main, "lbBPrefAmt").Text);   // 优惠金额 on the pay panel
         }
 
         private static string FirstItem()

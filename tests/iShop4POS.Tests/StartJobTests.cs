@@ -171,7 +171,7 @@ namespace iShop4POS.Tests
                 guard.Tick += (s, e) => { guard.Stop(); if (!f.IsDisposed && f.Visible) { stuck = true; f.DialogResult = DialogResult.Cancel; } };
                 guard.Start();
             });
-            Ui.Answer(f => { opened.Add(f.GetType().Name); f.Close(); login.BeginInvoke((Action)(() => login.DialogResult = DialogResult.Cancel)); });
+            Ui.Answer(f => { opened.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; login.BeginInvoke((Action)(() => login.DialogResult = DialogResult.Cancel)); });
             login.ShowDialog();
             Assert.False(stuck);
             Assert.Equal(new[] { "FrmDataExchange", "FrmMain" }, opened);
