@@ -210,8 +210,9 @@ namespace iShop4POS
 				btnGetInc.Enabled = flag;
 				btnExit.Enabled = flag;
 				// In auto mode a failed sync leaves only the full sync available, and a successful
-				// one ends the dialog (DialogResult, which also ends it while the form under it is
-				// active). This check runs every time the buttons are switched back on.
+				// one closes the dialog. DialogResult ends it even while the form under it is the
+				// active form, where Mono drops the Close. This check runs every time the buttons
+				// are switched back on.
 				if (_isAutoDownload && _isSucces == false)
 				{
 					btnGetInc.Enabled = false;
@@ -219,6 +220,7 @@ namespace iShop4POS
 				if (_isAutoDownload && _isSucces)
 				{
 					this.DialogResult = DialogResult.OK;
+					this.Close();
 				}
 			}
 		}

@@ -173,6 +173,8 @@ namespace iShop4POS.Tests
             });
             Ui.Answer(f => { opened.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; login.BeginInvoke((Action)(() => login.DialogResult = DialogResult.Cancel)); });
             login.ShowDialog();
+            GiveFocus(null);                         // back to the pointer, as the other tests run
+            _forms.Add(login.FormMain);
             Assert.False(stuck);
             Assert.Equal(new[] { "FrmDataExchange", "FrmMain" }, opened);
             Assert.Empty(Ui.Unanswered);
@@ -183,7 +185,7 @@ namespace iShop4POS.Tests
         {
             Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
             IntPtr display = (IntPtr)x11.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            XSetInputFocus(display, f.Handle, 2, IntPtr.Zero);
+            XSetInputFocus(display, f == null ? (IntPtr)1 : f.Handle, f == null ? 1 : 2, IntPtr.Zero);   // PointerRoot / RevertToParent
             XSync(display, false);
         }
 

@@ -42,10 +42,8 @@ namespace iShop4POS.Tests
         public static void Download(bool isAll)
         {
             FrmDataExchange frm = new FrmDataExchange(true, isAll);
-            // It ends itself with a DialogResult, which ends only a dialog: here it is closed once it has one.
-            DateTime end = DateTime.Now.AddMinutes(1);
-            Timer guard = new Timer { Interval = 100 };
-            guard.Tick += (s, e) => { if (frm.DialogResult != DialogResult.None || DateTime.Now > end) { guard.Stop(); frm.Close(); } };
+            Timer guard = new Timer { Interval = 60000 };
+            guard.Tick += (s, e) => { guard.Stop(); frm.Close(); };
             guard.Start();
             Application.Run(frm);
             guard.Stop();
