@@ -174,7 +174,7 @@ namespace iShop4POS.Tests
             Ui.Answer(f => { opened.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; login.BeginInvoke((Action)(() => login.DialogResult = DialogResult.Cancel)); });
             login.ShowDialog();
             GiveFocus(null);                         // back to the pointer, as the other tests run
-            _forms.Add(login.FormMain);
+            if (login.FormMain != null) _forms.Add(login.FormMain);
             Assert.False(stuck);
             Assert.Equal(new[] { "FrmDataExchange", "FrmMain" }, opened);
             Assert.Empty(Ui.Unanswered);
