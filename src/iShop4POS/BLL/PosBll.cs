@@ -228,7 +228,7 @@ namespace iShop4POS.BLL
             ds.Tables.Add(ToTable("t_rm_saleflow", listSaleflow));
             ds.Tables.Add(ToTable("t_rm_payflow", listPayflow));
             if (!RetailGlobal.ServerBll.SavePosCusOrder(ds)) return false;
-            SaveOrderCash(flowNo, storeNo, counterNo, saleMan, cashierNo, '+', payFlow.pay_amount, payFlow.pay_name);
+            SaveOrderCash(storeNo, counterNo, saleMan, cashierNo, '+', payFlow.pay_amount, payFlow.pay_name);
             return true;
         }
 
@@ -238,7 +238,7 @@ namespace iShop4POS.BLL
         public bool ReturnPosCusOrder(string flowNo, string oldFlowNo, string storeNo, string cashierNo, string counterNo, string saleMan, decimal orderAmt)
         {
             if (!RetailGlobal.ServerBll.ReturnPosCusOrder(flowNo, oldFlowNo, storeNo, cashierNo, counterNo, saleMan)) return false;
-            SaveOrderCash(flowNo, storeNo, counterNo, saleMan, cashierNo, '-', orderAmt, "退订货订金");
+            SaveOrderCash(storeNo, counterNo, saleMan, cashierNo, '-', orderAmt, "退订货订金");
             return true;
         }
 
@@ -246,7 +246,7 @@ namespace iShop4POS.BLL
         /// 订金的收（+）退（-）：sale.db 的人民币非交易收支，对账时计入应交现金；
         /// 记在自己的单号下（订货单号之后的下一个），订货单号不算本机的销售小票
         /// </summary>
-        private void SaveOrderCash(string flowNo, string storeNo, string counterNo, string saleMan, string cashierNo, char sellWay, decimal amt, string memo)
+        private void SaveOrderCash(string storeNo, string counterNo, string saleMan, string cashierNo, char sellWay, decimal amt, string memo)
         {
             Gfunc.SetFlowNo();
             SaveFJYBill(new t_rm_payflow { flow_id = 1, flow_no = Gfunc.GetFlowNo(), branch_no = storeNo, sell_way = sellWay, sale_amount = amt, pay_way = "RMB",
