@@ -93,7 +93,8 @@ namespace iShop4POS
                         #region 打印
                         RetailGlobal.PosPrinter.OpenPrinter(RetailGlobal.PrinterName, RetailGlobal.PrinterPort);
 
-                        PrintHeader();
+                        // 单头取订货单号：订金已另占一个单号
+                        PrintHeader(_listSaleFlow, new List<t_rm_payflow> { payFlowForOrd });
                         PrintSaleItem(_listSaleFlow);
 
                         List<PrintString> strLst = new List<PrintString>();

@@ -179,11 +179,17 @@ namespace iShop4POS
 		/// </summary>
 		private void btnExit_Click(object sender, System.EventArgs e)
 		{
-			// Ends the whole application, not only this dialog. Esc triggers this too, because
-			// btnExit is the CancelButton. The forms that opened this dialog wait in message loops
+			// Ends the whole application, not only this dialog, unless the sale screen under it
+			// refuses (an open bill). Esc triggers this too, because btnExit is the CancelButton.
+			// Mono's Application.Exit closes each form as soon as it has asked it, the login and the
+			// background before the sale screen, so the sale screen is asked first, as .NET asks
+			// every form before closing any. The forms that opened this dialog wait in message loops
 			// of their own, which the quit of Application.Exit does not end: once every form is
 			// closed, the process ends here.
 			Close();
+			FormClosingEventArgs ask = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+			if (Owner is FrmMain) ((FrmMain)Owner).FormMain_FormClosing(this, ask);
+			if (ask.Cancel) { DialogResult = DialogResult.Cancel; return; }
 			Application.Exit();
 			if (Application.OpenForms.Count == 0) Environment.Exit(0);
 		}

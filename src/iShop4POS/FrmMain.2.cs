@@ -550,7 +550,7 @@ namespace iShop4POS
             ShowCursor();
         }
 
-        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        internal void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             // 锁屏、屏保只是回到登录界面，不是退出
             if (_frmLogin.LoginParm == "LOCK" || _frmLogin.LoginParm == "SCREEN")

@@ -634,6 +634,9 @@ namespace iShop4POS
                     // Tags split parts with "cs" so they can be told apart from lines entered
                     // directly.
                     flow.spec_flag = "cs";
+                    flow.sale_man = newSaleflow.sale_man;
+                    flow.oper_id = newSaleflow.oper_id;
+                    flow.posid = newSaleflow.posid;
                     flow.pref_amt = Math.Round(flow.sale_qnty * (flow.source_price - flow.sale_price), Convert.ToInt32(RetailGlobal.PosSaleAmtPoint.Substring(1, 1)));
                     flow.flow_id = bindingSaleFlow.Count + 1;
                     bindingSaleFlow.Add(flow);

@@ -35,7 +35,6 @@ namespace iShop4POS
             // 
             // lstMsg
             // 
-            this.lstMsg.ItemHeight = 12;
             this.lstMsg.Location = new System.Drawing.Point(12, 45);
             this.lstMsg.Name = "lstMsg";
             this.lstMsg.Size = new System.Drawing.Size(436, 112);

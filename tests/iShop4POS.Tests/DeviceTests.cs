@@ -82,6 +82,18 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void CustomerDisplayPD8000A_OpensAtTheLogin_AndShowsTheSale()
+        {
+            string file = MapPort("COM3");
+            Gfunc.SetLocalSysParam("pos", "custdisp_name", "PD8000A", RetailGlobal.InitFile);   // its line command is seeded "31,"
+            Gfunc.SetLocalSysParam("pos", "custdisp_port", "COM3", RetailGlobal.InitFile);
+            Gfunc.InitSysVar();
+            RetailGlobal.PosDisplay.Display(PosOpState.PLU, "", "", "3.50", "3.50");
+            RetailGlobal.PosDisplay.Close();
+            Assert.Equal(new byte[] { 31, 17, 31 }, File.ReadAllBytes(file));   // init, then the first line
+        }
+
+        [Fact]
         public void Scale_ReadsTheLatestWeightFrame_AndReportsMissingData()
         {
             string file = MapPort("COM4");

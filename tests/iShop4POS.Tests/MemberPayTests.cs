@@ -213,16 +213,21 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
-        public void CustomerOrder_IsSavedAtTheOffice_ThenPickedUp()
+        public void CustomerOrder_IsSavedAtTheOffice_ThenPickedUpByTheNumberOnItsSlip()
         {
+            string receipt = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "receipt-" + Guid.NewGuid().ToString("N") + ".out");
+            Gfunc.SetLocalSysParam("ports", "COM1", receipt, RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "PrinterName", "Epson TM88III", RetailGlobal.InitFile);
+            Gfunc.SetLocalSysParam("pos", "PrinterPort", "COM1", RetailGlobal.InitFile);
+            Gfunc.InitSysVar();
             string tel = DateTime.Now.ToString("HHmmssfff");
             Sell("10001");
             Answer(Texts("txtCusName", "王五", "txtCusTel", tel), "Confirm"); // ord → FrmCustomerOrder
             Ui.Type(_main, "z");
-            object orderNo = Office("select flow_no from t_rm_cusorder where cus_tel = @t and status = '0'", "@t", tel);
-            Assert.True(orderNo != null, Seen);
+            string orderNo = System.Text.RegularExpressions.Regex.Match(System.IO.File.ReadAllText(receipt), @"NO\.(\d+)").Groups[1].Value;
+            Assert.True(orderNo.Equals(Office("select flow_no from t_rm_cusorder where cus_tel = @t and status = '0'", "@t", tel)), Seen);
 
-            Answer(Texts("txtFlowNo", orderNo.ToString()), "QueryOrder", "TakeGoods"); // ord → FrmCusOrderDetail
+            Answer(Texts("txtFlowNo", orderNo), "QueryOrder", "TakeGoods"); // ord → FrmCusOrderDetail
             Ui.Type(_main, "z");
             Assert.True(Seen.StartsWith("FrmCustomerOrder,FrmCusOrderDetail |") && Ui.Unanswered.Count == 0, Seen);
             Assert.Equal("1", Office("select status from t_rm_cusorder where flow_no = @f", "@f", orderNo));

@@ -71,6 +71,7 @@ namespace iShop4POS.Tests
             Ui.Type(_main, "90001", Keys.Enter);
             Assert.Equal(new[] { "10001", "10002" }, Lines.Select(l => l.item_no));
             Assert.All(Lines, l => Assert.NotEmpty(l.last_item_name));
+            Assert.All(Lines, l => Assert.Equal(new[] { RetailGlobal.SaleMan, RetailGlobal.CashierNo, RetailGlobal.PosId }, new[] { l.sale_man, l.oper_id, l.posid }));   // a held bill's salesman comes from its last line
             Assert.Equal(9.9m, Ui.Call<decimal>(_main, "GetTotalAmt"));
         }
 

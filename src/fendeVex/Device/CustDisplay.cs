@@ -160,7 +160,7 @@ namespace iShop4POS.Device
 
             if (!string.IsNullOrEmpty(this._displayer.disp_cmd_11))
             {
-                string[] tmp = this._displayer.disp_cmd_11.Split(new char[] { ',' });
+                string[] tmp = this._displayer.disp_cmd_11.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 if (tmp.Length > 0)
                 {
                     this._cmd_line_11 = new byte[tmp.Length];
