@@ -180,6 +180,32 @@ namespace iShop4POS.Tests
             Assert.Empty(Ui.Unanswered);
         }
 
+        [Fact]
+        public void ReturnFromAFailedDownload_WithAnOpenBill_IsRefused_AndClosesNoForm()
+        {
+            for (int i = 0; i < 50 && !ThreadPosOnline.IsOnline; i++) System.Threading.Thread.Sleep(100);
+            FrmLogin login = ShowLogin();                    // open before the sale screen, as the program opens them
+            FrmMain main = OpenMain("1001");
+            Ui.Type(main, FirstItem(), Keys.Enter);
+            object mac = Office("select pos_mac from t_sys_pos_status where pos_id = @pos", "@pos", RetailGlobal.PosId);
+            try
+            {
+                Office("update t_sys_pos_status set pos_mac = 'AA-BB-CC-DD-EE-FF'");   // the office refuses the download
+                // the refusal's message box (OK) comes up inside the dialog's Load, so either may be seen first
+                Action<Form> answer = f => { if (f is FrmDataExchange) Click(f, "btnExit_Click"); else f.DialogResult = DialogResult.OK; };   // 返回
+                Ui.Answer(answer);
+                Ui.Answer(answer);
+                Ui.Type(main, "d");
+            }
+            finally
+            {
+                Office("update t_sys_pos_status set pos_mac = @mac where pos_id = @pos", "@mac", mac, "@pos", RetailGlobal.PosId);
+            }
+            Assert.False(login.IsDisposed || main.IsDisposed);
+            Assert.Equal("提示：" + Language.GetString("#0313"), Ui.Field<Label>(main, "lbMessage").Text);
+            Assert.Empty(Ui.Unanswered);
+        }
+
         /// <summary>X input focus to the form, as a desktop's window manager gives it to the window in front.</summary>
         private static void GiveFocus(Form f)
         {
