@@ -81,6 +81,7 @@ namespace iShop4POS
                     if (!RetailGlobal.Bll.ExistsBill(RetailGlobal.BranchNo, ReturnSrcFlowNo))
                     {
                         ShowMessage(string.Format(Language.GetString("#0142"), ReturnSrcFlowNo));
+                        _returnSrcFlowNo = "";
                         return;
                     }
                     // The store is taken from the original bill, and the later VIP, card and line
@@ -94,6 +95,7 @@ namespace iShop4POS
                         if (RetailGlobal.Bll.ExistsReturnBill(RetailGlobal.BranchNo, ReturnSrcFlowNo))
                         {
                             ShowMessage(string.Format(Language.GetString("#0144"), ReturnSrcFlowNo));
+                            _returnSrcFlowNo = "";
                             return;
                         }
                     }
@@ -137,6 +139,7 @@ namespace iShop4POS
                         if (string.IsNullOrEmpty(vipno) == true)
                         {
                             ShowMessage(string.Format(Language.GetString("#811"), ReturnSrcFlowNo));
+                            _returnSrcFlowNo = "";
                             return;
                         }
                     }
@@ -146,6 +149,7 @@ namespace iShop4POS
                         if (string.IsNullOrEmpty(ReturnSavCardNo))
                         {
                             ShowMessage(string.Format(Language.GetString("#0143"), ReturnSrcFlowNo));
+                            _returnSrcFlowNo = "";
                             return;
                         }
                         // Setting this flag makes FunKeyTOT pay the whole balance back to the
@@ -159,6 +163,7 @@ namespace iShop4POS
                         if (bllReturnFlow.Count == 0)
                         {
                             ShowMessage(Language.GetString("#0149"));
+                            _returnSrcFlowNo = "";
                             return;
                         }
                         _curSaleWay = PosSaleWay.Return;

@@ -189,6 +189,33 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void RefusedReturn_LeavesNoReceiptNumberOnTheNextSale()
+        {
+            decimal total;
+            string saleNo = SellForCash(Item(0), out total);
+            Ui.Answer(f => f.BeginInvoke((Action)(() =>
+            {
+                Ui.Field<ComboBox>(f, "combPayWay").SelectedIndex = 2;   // FrmReturnMemo: stored-value card
+                Ui.Field<Button>(f, "btnOk").PerformClick();
+            })));
+            Ui.Answer(f => f.DialogResult = DialogResult.OK);  // by receipt
+            Click("btnOk", "txtFlowNo", saleNo);
+            Ui.Type(_main, "a");      // #0143: the bill was paid in cash
+            Assert.Empty(Lines);
+
+            string nextNo = SellForCash(Item(1), out total);
+            Assert.All(RetailGlobal.Bll.GetListPayFlow(RetailGlobal.BranchNo, nextNo), p => Assert.True(string.IsNullOrEmpty(p.voucher_no), p.voucher_no));
+
+            Click("btnOk");                                   // cash
+            Ui.Answer(f => f.DialogResult = DialogResult.OK);
+            Click("btnOk", "txtFlowNo", saleNo);
+            Click("btnOk");                                   // FrmReturnSelectPLU: all lines
+            Ui.Type(_main, "a");
+            Assert.Empty(Ui.Unanswered);
+            Assert.True(1 == Lines.Count, Msg);
+        }
+
+        [Fact]
         public void BillLookup_RePrintsTheReceipt()
         {
             string receipt = PrinterToFile();
