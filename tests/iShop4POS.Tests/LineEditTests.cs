@@ -193,11 +193,7 @@ namespace iShop4POS.Tests
         {
             decimal total;
             string saleNo = SellForCash(Item(0), out total);
-            Ui.Answer(f => f.BeginInvoke((Action)(() =>
-            {
-                Ui.Field<ComboBox>(f, "combPayWay").SelectedIndex = 2;   // FrmReturnMemo: stored-value card
-                Ui.Field<Button>(f, "btnOk").PerformClick();
-            })));
+            Click("btnOk", "combPayWay", "储值卡");            // FrmReturnMemo: stored-value card
             Ui.Answer(f => f.DialogResult = DialogResult.OK);  // by receipt
             Click("btnOk", "txtFlowNo", saleNo);
             Ui.Type(_main, "a");      // #0143: the bill was paid in cash
