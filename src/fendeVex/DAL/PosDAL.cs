@@ -84,7 +84,7 @@ namespace iShop4POS.DAL
                 // Clearing the reference keeps the catch block from calling Rollback on a
                 // transaction that is already committed if UpdateBreakPoint throws.
                 sqlLiteTrans = null;
-                UpdateBreakPoint("t_sy_pos_status", sqlLitehelper);
+                UpdateBreakPoint("t_sys_pos_status", sqlLitehelper);
             }
             catch(Exception ex)
             {
