@@ -602,9 +602,9 @@ namespace iShop4POS
 
                     saleFlowTmp.sale_money = saleFlowTmp.sale_qnty * saleFlowTmp.sale_price;
                     saleFlowTmp.source_money = saleFlowTmp.source_price * saleFlowTmp.sale_qnty;
-                    // pref_amt is rounded to two decimals and is computed from source_price and
-                    // sale_money, not from sale_price.
-                    saleFlowTmp.pref_amt = Math.Round((saleFlowTmp.source_price - saleFlowTmp.sale_money) * saleFlowTmp.sale_qnty, 2);
+                    // pref_amt is rounded to two decimals and is computed from source_money and
+                    // sale_money.
+                    saleFlowTmp.pref_amt = Math.Round(saleFlowTmp.source_money - saleFlowTmp.sale_money, 2);
 
                 } //end detail in
 
