@@ -309,6 +309,7 @@ namespace iShop4POS
                 bllCombFlow = RetailGlobal.Bll.GetListCombMaster(flow.item_no);
                 if (bllCombFlow.Count == 0) { flowIndex++; continue; }
                 hashGroupProm.Clear();
+                bool bFormed = false;
                 //当前商品直接可以拆分多个合并品
                 foreach (t_bd_item_combsplit combItem in bllCombFlow)
                 {
@@ -349,9 +350,9 @@ namespace iShop4POS
                         hashGroupProm.Add(flowProm);
                     }
                     bllCombSplit.Clear();
-                    // Leaving here moves to the next bundle candidate only; it also advances
-                    // flowIndex even though no line was consumed.
-                    if (hashGroupProm.Count == 0) { flowIndex++; continue; }
+                    // Leaving here moves to the next bundle candidate only.
+                    if (hashGroupProm.Count == 0) { continue; }
+                    bFormed = true;
                     //取出所有拆分品项中最小的倍数
                     int nMinRate = 0;
                     foreach (t_rm_group_prom_test testItem in hashGroupProm)
@@ -423,6 +424,7 @@ namespace iShop4POS
                     if (bCombSplit) ResetSaleFlowId();
                     flowIndex++;
                 }
+                if (!bFormed) flowIndex++;
             }
             hashGroupProm.Clear();
             this.bindingSaleFlow.ResetBindings(false);
