@@ -29,10 +29,16 @@ namespace iShop4POS
              decimal specialPrice = 0 ;
             if (selectForm.ItemNoList.Count > 0)
             {
-                // Flow numbers continue from the current grid row count. Picking two items into a
-                // grid of 5 rows gives them 6 and 7. After rows are deleted, a new number can
-                // repeat one already in use.
-                int flow = dGVSpitem.Rows.Count;
+                // Flow numbers continue from the highest flow number still in the table. Picking
+                // two items when the highest is 5 gives them 6 and 7.
+                int flow = 0;
+                foreach (DataRow flowRow in newDt.Rows)
+                {
+                    if (flowRow.RowState != DataRowState.Deleted)
+                    {
+                        flow = Math.Max(flow, SIString.TryInt(SIString.TryStr(flowRow["flow"]), 0));
+                    }
+                }
                 foreach (string itemNo in selectForm.ItemNoList)
                 {
                    
@@ -147,9 +153,9 @@ namespace iShop4POS
             DataTable tab = dGVSpitem.DataSource as DataTable;
             if (dGVSpitem.CurrentRow != null)
             {
-                // The grid's current row index is used directly as the table row index. This holds
-                // only while the grid shows the table unsorted and unfiltered.
-                tab.Rows.Remove(tab.Rows[dGVSpitem.CurrentRow.Index]);
+                // The table row bound to the grid's current row is removed, so sorting or
+                // filtering the grid does not change which row is deleted.
+                tab.Rows.Remove(((DataRowView)dGVSpitem.CurrentRow.DataBoundItem).Row);
             }
         }
 
@@ -674,7 +680,7 @@ namespace iShop4POS
         {
             // Modifier keys pressed alone, Esc and NumLock are ignored. This lets the user press
             // Shift or Ctrl as part of a combination without it being taken as the assignment.
-            if (key == Keys.Shift || key == Keys.ControlKey || key == Keys.Control || key == Keys.Alt || key == Keys.Escape || key == Keys.NumLock)
+            if (key == Keys.Shift || key == Keys.ShiftKey || key == Keys.ControlKey || key == Keys.Control || key == Keys.Alt || key == Keys.Menu || key == Keys.Escape || key == Keys.NumLock)
             {
                 return;
             }
@@ -739,14 +745,12 @@ namespace iShop4POS
                 return;
             }
 
-            // The lookup uses the lower-cased button text as the key. The Remove on the next line
-            // uses the upper-cased text. If the dictionary keys are case-sensitive and lower-case,
-            // the old key is not removed, and a second entry now points to the same function
-            // object.
+            // The lookup and the Remove on the next line both use the lower-cased button text as
+            // the key, so the old entry is removed before the new one is added.
             t_rm_function func = _keyUsed[funcBtn.Text.ToLower()];
             func.pos_key = keyName;
-            _keyUsed.Remove(funcBtn.Text.ToUpper());
-            // If keyName already belongs to this same function, Add throws on the duplicate key.
+            _keyUsed.Remove(funcBtn.Text.ToLower());
+            // The old key of this function has just been removed, so re-adding it does not clash.
             // The earlier ContainsKey check only rejects keys owned by a different function.
             _keyUsed.Add(keyName, func);
             funcBtn.Text = keyName.ToLower();
