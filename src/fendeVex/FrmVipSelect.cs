@@ -55,7 +55,7 @@ namespace iShop4POS
             card_id.HeaderText = "卡ID";
             card_id.Name = "card_id";
             card_id.DataPropertyName = "card_id";
-            card_id.ReadOnly = false;
+            card_id.ReadOnly = true;
             card_id.SortMode = DataGridViewColumnSortMode.NotSortable;
             card_id.Width = 90;
             dataGridViewCellStyle = new DataGridViewCellStyle();
