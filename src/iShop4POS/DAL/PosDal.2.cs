@@ -559,7 +559,11 @@ namespace iShop4POS.DAL
 
             try
             {
-                result = dbPosItem.ExecuteSql("DELETE FROM t_rm_balance");
+                result = Convert.ToInt32(dbPosItem.GetObjectSingle("SELECT COUNT(1) FROM t_rm_balance"));
+                SqlLiteTranParam delSt = new SqlLiteTranParam();
+                delSt.sql = "DELETE FROM t_rm_balance";
+                delSt.param = new SQLiteParameter[0];
+                tranList.Add(delSt);
                 foreach (DataRow dr in dt.Rows)
                 {
                     if (dr.RowState != DataRowState.Deleted)
@@ -784,7 +788,7 @@ namespace iShop4POS.DAL
         //当机构号为11时  取旗下 自营门店的门店（超市、便利店、仓储、百货）
         public List<t_bd_branch_info> GetStockOfBranchList(string branchNo)
         {
-            string strSql = "select branch_no ,branch_name from t_bd_branch_info where left(branch_no,2) = @branchNo ";
+            string strSql = "select branch_no ,branch_name from t_bd_branch_info where substr(branch_no,1,2) = @branchNo ";
 
             List<t_bd_branch_info> returnList = new List<t_bd_branch_info>();
             try
