@@ -316,11 +316,11 @@ namespace iShop4POS.DAL
             string cmdText2 = "INSERT INTO t_rm_hungbill( flow_no, counter_no, sale_man, vip_mode, vip_cardid, vip_saleway, vip_discount) ";
             cmdText2 += "VALUES(@flow_no, @counter_no, @sale_man, @vip_mode, @vip_cardid, @vip_saleway, @vip_discount) ";
 
+            SQLiteTransaction trans = dbPosSale.BeginTransaction();
             try
             {
                 // The lines and the header are only made permanent together at Commit, so a
                 // restore never finds a header without its lines once this returns.
-                SQLiteTransaction trans = dbPosSale.BeginTransaction();
                 SQLiteCommand cmd = null;
                 foreach (t_rm_saleflow rm_saleflow in saleFlow)
                 {
@@ -343,6 +343,7 @@ namespace iShop4POS.DAL
             }
             catch (Exception ex)
             {
+                trans.Dispose();
                 throw ex;
             }
 
@@ -460,9 +461,9 @@ namespace iShop4POS.DAL
             string cmdText1 = "DELETE FROM t_rm_hungbill WHERE flow_no = @flow_no";
             string cmdText2 = "DELETE FROM t_rm_hungflow WHERE flow_no = @flow_no";
 
+            SQLiteTransaction trans = dbPosSale.BeginTransaction();
             try
             {
-                SQLiteTransaction trans = dbPosSale.BeginTransaction();
 
                 SQLiteCommand cmd = new SQLiteCommand(cmdText1, dbPosSale);
                 cmd.Parameters.Add(new SQLiteParameter("@flow_no", flowNo));
@@ -475,6 +476,7 @@ namespace iShop4POS.DAL
             }
             catch (Exception ex)
             {
+                trans.Dispose();
                 throw ex;
             }
             return result;
@@ -589,10 +591,9 @@ namespace iShop4POS.DAL
                 // The flow_id = 1 rule takes one row per sale, so count is the number of sales.
                 // min_date and max_date mark the first and last sale in the range.
                 sqlBulider.Append("SELECT count(1) as count, min(oper_date) as min_date, max(oper_date) as max_date FROM t_rm_payflow ");
-                // The dates go into the SQL as text through DateTime.ToString under the current
-                // culture, so the range test is a text comparison with oper_date. It matches only
-                // when both use the same format.
-                sqlBulider.AppendFormat("WHERE flow_id = 1 AND branch_no like @branchNo and  oper_id = @cashierId and oper_date >= '{0}' AND oper_date <= '{1}' ", dtFrom, dtTo);
+                // The dates are bound as parameters, so the provider decides how they are
+                // compared with oper_date.
+                sqlBulider.Append("WHERE flow_id = 1 AND branch_no like @branchNo and  oper_id = @cashierId and oper_date >= @dtFrom AND oper_date <= @dtTo ");
 
                 // The three tables are named t_rm_cashier_info, t_rm_jycash_info and
                 // t_rm_rmbcash_info, and they are added in that order, so a caller can find each
@@ -603,6 +604,8 @@ namespace iShop4POS.DAL
                 // becomes an empty string, which matches only rows stored with an empty oper_id.
                 adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@branchNo", branchNo + "%"));
                 adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@cashierId", cashierId ?? ""));
+                adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@dtFrom", dtFrom));
+                adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@dtTo", dtTo));
                 adapter.Fill(t1);
                 ds.Tables.Add(t1);
 
@@ -614,13 +617,15 @@ namespace iShop4POS.DAL
                 // Only sell_way A to D is grouped. The count is the number of distinct flow_no
                 // values per pay_way and sell_way, so a sale split over two payments in one method
                 // counts once.
-                sqlBulider.AppendFormat(" WHERE branch_no like @branchNo and sell_way in ('A','B','C','D') and oper_id = @cashierId and oper_date >= '{0}' AND oper_date <= '{1}' ", dtFrom, dtTo);
+                sqlBulider.Append(" WHERE branch_no like @branchNo and sell_way in ('A','B','C','D') and oper_id = @cashierId and oper_date >= @dtFrom AND oper_date <= @dtTo ");
                 sqlBulider.Append(" group by pay_way,sell_way ");
 
                 System.Data.DataTable t2 = new System.Data.DataTable("t_rm_jycash_info");
                 adapter = new SQLiteDataAdapter(sqlBulider.ToString(), dbPosSale);
                 adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@branchNo", branchNo + "%"));
                 adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@cashierId", cashierId ?? ""));
+                adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@dtFrom", dtFrom));
+                adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@dtTo", dtTo));
                 adapter.Fill(t2);
                 ds.Tables.Add(t2);
 
@@ -628,17 +633,19 @@ namespace iShop4POS.DAL
                 sqlBulider = new StringBuilder();
                 // Sales (A) add to the cash total, while B and D subtract and every other sell_way
                 // adds 0. For example, A rows of 100 and 50 with a B row of 20 give SumRMB 130.
-                sqlBulider.AppendFormat("SELECT isnull(sum(CASE sell_way when 'A' THEN pay_amount when 'B' THEN -pay_amount when 'D' THEN -pay_amount else 0 END),0) as SumRMB ", branchNo);
+                sqlBulider.AppendFormat("SELECT ifnull(sum(CASE sell_way when 'A' THEN pay_amount when 'B' THEN -pay_amount when 'D' THEN -pay_amount else 0 END),0) as SumRMB ", branchNo);
                 sqlBulider.AppendFormat(" FROM t_rm_payflow ", branchNo);
                 // Only pay methods whose t_bd_payment_info flag is '1' or '6', or whose pay_way is
                 // 'RMB', count toward SumRMB. Payments in any other method are left out of this
                 // total.
-                sqlBulider.AppendFormat("where pay_way in (select pay_way from t_bd_payment_info where pay_flag='1' or pay_flag='6' or pay_way='RMB') and branch_no like @branchNo and oper_id = @cashierId and oper_date >= '{0}' AND oper_date <= '{1}' ", dtFrom, dtTo);
+                sqlBulider.Append("where pay_way in (select pay_way from t_bd_payment_info where pay_flag='1' or pay_flag='6' or pay_way='RMB') and branch_no like @branchNo and oper_id = @cashierId and oper_date >= @dtFrom AND oper_date <= @dtTo ");
 
                 System.Data.DataTable t3 = new System.Data.DataTable("t_rm_rmbcash_info");
                 adapter = new SQLiteDataAdapter(sqlBulider.ToString(), dbPosSale);
                 adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@branchNo", branchNo + "%"));
                 adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@cashierId", cashierId ?? ""));
+                adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@dtFrom", dtFrom));
+                adapter.SelectCommand.Parameters.Add(new SQLiteParameter("@dtTo", dtTo));
                 adapter.Fill(t3);
                 ds.Tables.Add(t3);
                 sqlBulider = null;
@@ -662,7 +669,7 @@ namespace iShop4POS.DAL
         {
             try
             {
-                // Unlike GetPayCash, the range bounds here are bound as parameters, so the
+                // As in GetPayCash, the range bounds here are bound as parameters, so the
                 // provider decides how the DateTime is compared with oper_date.
                 string strSql = "SELECT Count(1), Min(oper_date), Max(oper_date) FROM t_rm_payflow WHERE flow_id = 1 AND branch_no like @branchNo " +
                     " and  oper_id = @cashierId and oper_date >= @begintime AND oper_date <= @endtime";
@@ -736,8 +743,8 @@ namespace iShop4POS.DAL
                 SQLiteCommand cmd = new SQLiteCommand(strSql, dbPosSale);
                 // branchNo is used untrimmed here, unlike the range overload, so trailing spaces
                 // become part of the prefix.
-                cmd.Parameters.Add(new SQLiteParameter("@branchNo", System.Data.DbType.AnsiString, branchNo + "%"));
-                cmd.Parameters.Add(new SQLiteParameter("@cashierId", System.Data.DbType.AnsiString, cashierId));
+                cmd.Parameters.Add(new SQLiteParameter("@branchNo", System.Data.DbType.AnsiString) { Value = branchNo + "%" });
+                cmd.Parameters.Add(new SQLiteParameter("@cashierId", System.Data.DbType.AnsiString) { Value = cashierId });
 
                 SQLiteDataReader reader = cmd.ExecuteReader(System.Data.CommandBehavior.SingleResult);
 
