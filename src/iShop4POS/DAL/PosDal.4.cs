@@ -128,7 +128,7 @@ namespace iShop4POS.DAL
             string payWay, DateTime dtFrom, DateTime dtTo)
         {            
             //线上支付的金额一进一出，应该抵消
-            string strSql = "SELECT Sum(CASE sell_way when 'A' THEN pay_amount when 'B' THEN -pay_amount when 'D' THEN -pay_amount ELSE 0 END) FROM t_rm_payflow Where branch_no like @branchNo and (pay_way = @payWay or pay_way in (@payfjy)) and oper_id = @cashierId and oper_date >= @begintime AND oper_date <= @endtime and sell_way In ('A', 'B', 'D')";
+            string strSql = "SELECT Sum(CASE sell_way when 'A' THEN pay_amount when 'B' THEN -pay_amount when 'D' THEN -pay_amount ELSE 0 END) FROM t_rm_payflow Where branch_no like @branchNo and (pay_way = @payWay or instr(',' || @payfjy || ',', ',' || pay_way || ',') > 0) and oper_id = @cashierId and oper_date >= @begintime AND oper_date <= @endtime and sell_way In ('A', 'B', 'D')";
             object val = new object();
             SQLiteCommand dbCmd = new SQLiteCommand(strSql, dbPosSale);
             string fjy = "";
