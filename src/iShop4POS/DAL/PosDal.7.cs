@@ -395,7 +395,7 @@ namespace iShop4POS.DAL
             {
                 string sqlText = " SELECT contract_no FROM t_bd_supcust_item "
                                + " WHERE item_no = @itemNo and (branch_no = @branchNo or branch_no = '00') "
-                               + " and len(contract_no) >0";
+                               + " and length(contract_no) >0";
                 string objResult = string.Empty;
                 List<string> list = new List<string>();
                 SQLiteDataReader sqlDr = dbPosItem.QueryReader(sqlText
@@ -651,6 +651,8 @@ namespace iShop4POS.DAL
             // The clear and every insert run under one transaction, so the table is replaced as a
             // whole; if an insert throws, Commit is never reached.
             SQLiteTransaction objTrans = dbPosSale.BeginTransaction();
+            try
+            {
             // The old lines are cleared first even when the list is empty, so an empty list leaves
             // the temporary table empty.
             cmd.ExecuteNonQuery();
@@ -678,6 +680,16 @@ namespace iShop4POS.DAL
             }
 
             objTrans.Commit();
+            }
+            catch
+            {
+                objTrans.Rollback();
+                throw;
+            }
+            finally
+            {
+                objTrans.Dispose();
+            }
         }
     }
 }
