@@ -412,7 +412,7 @@ namespace iShop4POS.DAL
             // The card must be valid today. The start date is compared with the end of today and
             // the end date with the start of today, so a card starting or ending today still
             // matches.
-            strSQL += " and a.vip_start_date <= datetime(strftime('%Y-%m-%d 23:59:59', 'now'),'localtime') and a.vip_end_date >= datetime(strftime('%Y-%m-%d 00:00:00', 'now'),'localtime')";
+            strSQL += " and a.vip_start_date <= strftime('%Y-%m-%d 23:59:59', 'now','localtime') and a.vip_end_date >= strftime('%Y-%m-%d 00:00:00', 'now','localtime')";
             try
             {
                 SQLiteDataReader data = dbPosItem.QueryReader(strSQL, new SQLiteParameter("@cardNo", cardNo));
@@ -472,21 +472,21 @@ namespace iShop4POS.DAL
             if (vip != null)
             {
                 //根据会员累计金额获得该会员的折扣率
-                strSQL = "select acc_disc from t_rm_vip_discount";
-                // Mode "0" uses remain_num, which is never read from the query above, so it holds
-                // whatever the model class gives it by default. Other modes use acc_num.
+                strSQL = "select acc_disc from t_rm_vip_discount where vip_type = @vipType";
+                // Mode "0" uses remain_num, which the model derives from acc_num less dec_num.
+                // Other modes use acc_num.
                 if (vipAccDctType.Equals("0"))
                 {
-                    strSQL += " where acc_num <= " + vip.remain_num;
+                    strSQL += " and acc_num <= " + vip.remain_num;
                 }
                 else
                 {
-                    strSQL += " where acc_num <= " + vip.acc_num;
+                    strSQL += " and acc_num <= " + vip.acc_num;
                 }
                 strSQL += " order by acc_num desc limit 1";
                 try
                 {
-                    objRetVal = dbPosItem.GetObjectSingle(strSQL);
+                    objRetVal = dbPosItem.GetObjectSingle(strSQL, new SQLiteParameter("@vipType", vip.card_type));
                 }
                 catch (SQLiteException e)
                 {
