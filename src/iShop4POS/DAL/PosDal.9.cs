@@ -472,8 +472,8 @@ namespace iShop4POS.DAL
                     posPrinter.disp_chge = sqlRead["disp_chge"].ToString().Trim();
                     posPrinter.func_sound = Convert.ToInt16(sqlRead["func_sound"]);
                     posPrinter.sound_cmd1 = sqlRead["sound_cmd1"].ToString().Trim();
-                    posPrinter.sound_cmd2 = sqlRead["sound_cmd1"].ToString().Trim();
-                    posPrinter.sound_cmd3 = sqlRead["sound_cmd1"].ToString().Trim();
+                    posPrinter.sound_cmd2 = sqlRead["sound_cmd2"].ToString().Trim();
+                    posPrinter.sound_cmd3 = sqlRead["sound_cmd3"].ToString().Trim();
 
                     printerList.Add(posPrinter);
                 }
@@ -532,8 +532,8 @@ namespace iShop4POS.DAL
                     posPrinter.disp_chge = sqlRead["disp_chge"].ToString().Trim();
                     posPrinter.func_sound = Convert.ToInt16(sqlRead["func_sound"]);
                     posPrinter.sound_cmd1 = sqlRead["sound_cmd1"].ToString().Trim();
-                    posPrinter.sound_cmd2 = sqlRead["sound_cmd1"].ToString().Trim();
-                    posPrinter.sound_cmd3 = sqlRead["sound_cmd1"].ToString().Trim();
+                    posPrinter.sound_cmd2 = sqlRead["sound_cmd2"].ToString().Trim();
+                    posPrinter.sound_cmd3 = sqlRead["sound_cmd3"].ToString().Trim();
                 }
                 sqlRead.Close();
             }
