@@ -337,8 +337,8 @@ namespace iShop4POS.DAL
                 else
                 {
                     // The server is asked only when the local ticket has no row for this item; any
-                    // error from that call is swallowed, so an unreachable server gives a price of
-                    // 0.
+                    // error from that call is passed on to the caller rather than returning a price
+                    // of 0.
                     try
                     {
                         System.Data.DataTable dt = RetailGlobal.ServerBll.GetListSaleFlow(branchNo, flowNo);
@@ -362,6 +362,7 @@ namespace iShop4POS.DAL
                     }
                     catch
                     {
+                        throw;
                     }
                 }
                 cmd.Dispose();
