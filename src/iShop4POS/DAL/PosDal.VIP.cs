@@ -417,10 +417,20 @@ namespace iShop4POS.DAL
                     dbPosItem.ExecuteSql(st, "delete from t_rm_plan_detail", (SQLiteParameter[])null);
                 }
 
-                // Rules are cleared on every call, whatever isAll is and whether or not the
-                // package has rule rows. An empty package rule table therefore leaves the till
-                // with no rules.
-                dbPosItem.ExecuteSql(st, "delete from t_rm_plan_rule", (SQLiteParameter[])null);
+                // An incremental load clears the rules only when the package has rule rows. A
+                // full load always clears them first.
+                if (!isAll)
+                {
+                    SQLiteDataReader liteReader = sqlLiteHelper.QueryReader("select 1 from t_rm_plan_rule");
+                    if (liteReader != null && liteReader.HasRows)
+                    {
+                        dbPosItem.ExecuteSql(st, "delete from t_rm_plan_rule", (SQLiteParameter[])null);
+                    }
+                }
+                else
+                {
+                    dbPosItem.ExecuteSql(st, "delete from t_rm_plan_rule", (SQLiteParameter[])null);
+                }
 
                 #region t_rm_plan_rule
 
