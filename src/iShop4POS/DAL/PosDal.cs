@@ -383,9 +383,9 @@ namespace iShop4POS.DAL {
                         builder.Append("values (@branch_no,@item_no,@price,@base_price,@sale_price,@vip_price,@scheme_price,@vip_price2,@vip_price3,@vip_price4,@vip_price5,@price_list,@sale_flag)");
                         while (reader2.Read()) {
                             if (!isGetAll) {
-                                // Before each package row is inserted, all local rows for the same
-                                // item_no are removed, regardless of branch_no.
-                                this.dbPosItem.ExecuteSql(transaction, "delete from t_pc_branch_price where trim(item_no) = @item_no ", new SQLiteParameter[] { new SQLiteParameter("@item_no", reader2["item_no"].ToString().Trim()) });
+                                // Before each package row is inserted, the local row for the same
+                                // item_no and branch_no is removed.
+                                this.dbPosItem.ExecuteSql(transaction, "delete from t_pc_branch_price where trim(item_no) = @item_no and trim(branch_no) = @branch_no ", new SQLiteParameter[] { new SQLiteParameter("@item_no", reader2["item_no"].ToString().Trim()), new SQLiteParameter("@branch_no", reader2["branch_no"].ToString().Trim()) });
                             }
                             SQLiteParameter[] Params = new SQLiteParameter[]{new SQLiteParameter("@branch_no", reader2["branch_no"]), 
                                 new SQLiteParameter("@item_no", reader2["item_no"]), 
