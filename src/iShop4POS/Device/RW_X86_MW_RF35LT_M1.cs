@@ -538,8 +538,20 @@ namespace iShop4POS.Device
                 }
                 buffer = new byte[16];
                 status = rf_write(_hDev, 8, buffer);
+                if (status != 0)
+                {
+                    throw new ApplicationException(Language.GetString("#0457"));
+                }
                 status = rf_write(_hDev, 9, buffer);
+                if (status != 0)
+                {
+                    throw new ApplicationException(Language.GetString("#0463"));
+                }
                 status = rf_write(_hDev, 10, buffer);
+                if (status != 0)
+                {
+                    throw new ApplicationException(Language.GetString("#0461"));
+                }
                 rf_beep(_hDev, 10);
             }
             catch (Exception ex)
