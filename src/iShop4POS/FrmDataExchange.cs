@@ -485,6 +485,9 @@ namespace iShop4POS
 		//从服务器上转载一个压缩文件
 		private void DownloadFile(string fileName, MyThreadMessageProg showMsgProg, string dispalyName, int displayPercent)
 		{
+			HttpWebResponse webResponse = null;
+			Stream rsm = null;
+			Stream lsm = null;
 			try
 			{
 				// The service returns the 32-character MD5 hex digest followed by the file name.
@@ -508,12 +511,12 @@ namespace iShop4POS
 				}
 
 				HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(url);
-				HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
+				webResponse = (HttpWebResponse)webRequest.GetResponse();
 				long contentLength = webResponse.ContentLength;
 
-				Stream rsm = webResponse.GetResponseStream();
+				rsm = webResponse.GetResponseStream();
 				// FileMode.Create overwrites a leftover file of the same name.
-				Stream lsm = new FileStream(file, FileMode.Create);
+				lsm = new FileStream(file, FileMode.Create);
 				
 				long currLength = 0;
 				byte[] ldBytes = new byte[1024];
@@ -556,6 +559,21 @@ namespace iShop4POS
 				// message, prefixed by the file name. DownLoadData's catch handles all of them the
 				// same way.
 				throw new Exception("下载文件(" + fileName + ")失败：" + ex.Message);
+			}
+			finally
+			{
+				if (lsm != null)
+				{
+					lsm.Close();
+				}
+				if (rsm != null)
+				{
+					rsm.Close();
+				}
+				if (webResponse != null)
+				{
+					webResponse.Close();
+				}
 			}
 
 		}
