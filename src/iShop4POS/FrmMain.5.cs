@@ -272,6 +272,7 @@ namespace iShop4POS
                 // 议价执行
                 drSale.sale_price = keyInPx;	// 最终单价
                 drSale.sale_money = Math.Round(drSale.sale_qnty * drSale.sale_price,Convert.ToInt32(RetailGlobal.PosSaleAmtPoint.Substring(1,1)));	// 则最终金额=数量*单价
+                drSale.pref_amt = Math.Round(drSale.sale_qnty * (drSale.source_price - drSale.sale_price), Convert.ToInt32(RetailGlobal.PosSaleAmtPoint.Substring(1, 1)));	// 优惠的交易金额
                 
                 // A price set back to the source price clears the mark, so the line counts as
                 // unchanged for later checks.
@@ -681,8 +682,9 @@ namespace iShop4POS
                 dctAmt = 0;		// 折扣总额
                 foreach (t_rm_saleflow drc in _listSaleFlow)
                 {
-                    // totAmt sums every line at source price, while dctAmt sums only eligible
-                    // lines at the discounted price. The limit check uses their difference.
+                    // totAmt sums every line at source price, while dctAmt sums eligible lines
+                    // at the discounted price and the rest at their current price. The limit
+                    // check uses their difference.
                     totAmt = totAmt + drc.sale_qnty * drc.source_price;
                     if (RetailGlobal.IsDctZbPrc || drc.sale_price == drc.source_price)
                     {
@@ -698,6 +700,10 @@ namespace iShop4POS
                         // multiplied is negative.
                         dctPrice = Math.Abs(dctPrice);
                         dctAmt = dctAmt + dctPrice * drc.sale_qnty;
+                    }
+                    else
+                    {
+                        dctAmt = dctAmt + drc.sale_price * drc.sale_qnty;
                     }
                 }
                 maxAmt = RetailGlobal.Bll.GetCashierMaxDctAllAmt(cashierNo);
