@@ -877,9 +877,9 @@ namespace iShop4POS
             {
                 MessageBox.Show("端口未设置！"); return;
             }
-            // Only the last character of the port setting is used as the port number, so "COM3"
-            // gives 3, while "COM12" gives 2.
-            short com_port = short.Parse(getWeight.Substring(getWeight.Length-1));
+            // The trailing digits of the port setting are used as the port number, so "COM3"
+            // gives 3 and "COM12" gives 12.
+            short com_port = short.Parse(getWeight.Substring(getWeight.TrimEnd("0123456789".ToCharArray()).Length));
 
 
             //数据位
