@@ -569,9 +569,10 @@ namespace iShop4POS
                 {
                     plistPrintString.Add(ps);
                 }
-                // Only the sales person is carried to the next row. The counter stays empty, so
-                // the sales-person line is always printed for the first row.
-                strSaleMan = saleItem.sale_man;
+                // The counter and sales person are carried to the next row, so the sales-person
+                // line is printed again only when either of them changes.
+                strCounter = SIString.TryStr(saleItem.counter_no).Trim();
+                strSaleMan = SIString.TryStr(saleItem.sale_man).Trim();
             }
 
             //打印交易小计
