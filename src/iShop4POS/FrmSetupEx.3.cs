@@ -718,12 +718,12 @@ namespace iShop4POS
                     res = "";
                     res += id;
                     res = res + "," + parname;
-                    // The custom format "   0.00" puts literal spaces in front. Trimming the first
-                    // 4 chars strips them. Example: 12.5 gives "   12.50", then "12" + "50" =
-                    // "1250". For prices of 10 or more the integer digits shift past position 4
-                    // and the slice changes.
+                    // The custom format "   0.00" puts literal spaces in front. The digits before
+                    // the point are trimmed of them. Example: 12.5 gives "   12.50", then "12" +
+                    // "50" = "1250".
                     temp = sale_price.ToString("   0.00");
-                    res = res + "," + temp.Substring(0, 4).Trim() + temp.Substring(5, 2);
+                    index = temp.IndexOf(".");
+                    res = res + "," + temp.Substring(0, index).Trim() + temp.Substring(index + 1, 2);
                     if (row["weighing"].ToString() == "计重")
                     {
                         sflag = "1";
@@ -939,16 +939,24 @@ namespace iShop4POS
             }
             res = res + souceStr;
             Encoding.Default.GetByteCount(res);
-            // Byte count minus char count equals the number of double-byte characters in res.
-            int spaceNum = Encoding.Default.GetByteCount(res) - res.Length;   // 获取空格数量
+            // Walks back from the end, keeping characters while their byte count fits cutNum.
+            int start = res.Length;
+            int bytes = 0;   // 已保留字节数
+            while (start > 0)
+            {
+                int charBytes = Encoding.Default.GetByteCount(res.Substring(start - 1, 1));
+                if (bytes + charBytes > cutNum) break;
+                bytes += charBytes;
+                start--;
+            }
 
             // Right-aligns and truncates to a byte width, not a char width. A GB2312 character
             // takes two bytes under Encoding.Default, so each one takes a char off the kept
             // length. Example: 4 spaces + "AB" with cutNum 4 keeps the last 4 chars "  AB". 2
-            // spaces + "鱼鱼" is 6 bytes for 4 chars, spaceNum 2, so it keeps the last 2 chars "鱼鱼"
+            // spaces + "鱼鱼" is 6 bytes for 4 chars, so it keeps the last 2 chars "鱼鱼"
             // (4 bytes). If the source is longer than cutNum bytes, the leading characters are
             // dropped.
-            res = res.Substring(res.Length - cutNum + spaceNum, cutNum - spaceNum);
+            res = SpaceN(cutNum - bytes) + res.Substring(start);
             return res;
         }
 
