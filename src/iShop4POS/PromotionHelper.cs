@@ -108,7 +108,7 @@ namespace iShop4POS
             if (tempStr.Contains("&"))
             {
                 tempStr = tempStr.Replace("&", string.Empty);
-                lgExpression.IsAnd = false;
+                lgExpression.IsAnd = true;
             }
 
             // Only one command is kept per segment. When several keywords appear, the last
@@ -1225,11 +1225,12 @@ namespace iShop4POS
 
                         dr.sale_qnty = dr.sale_qnty - decQty;
 
+                        RollBackLast(listSaleFlow, allModel, listCls, listBrand, itemModel, dr, true);
+
                         dr.spec_flag = string.Empty;
-                        dr.sale_price = GetMathRound(promoteModel.has_spe_price);
                         dr.sale_money = dr.sale_price * dr.sale_qnty;
                         dr.source_money = dr.source_price * dr.sale_qnty;
-                        dr.CurPlan = promoteModel;
+                        dr.pref_amt = (dr.source_price - dr.sale_price) * dr.sale_qnty;
 
                         decQty = 0;
                     }
@@ -1597,7 +1598,7 @@ namespace iShop4POS
                     continue;
 
                 // Stops at the first qualifying row once the whole reduction has been used.
-                if (dec <= 0) return false;
+                if (dec <= 0) break;
 
                 decToDec = 0;
                 isSatisfy = false;
