@@ -630,12 +630,12 @@ namespace iShop4POS.DAL
             // Only approved rules whose start_date..end_date range contains the computed instant
             // are returned; BETWEEN includes both ends. The comparison is text against text, so
             // the stored dates must use the same "YYYY-MM-DD HH:MM:SS" form. The expression takes
-            // midnight of the UTC date and shifts it to local time.
+            // midnight of the local date.
             string sql = "  select flow_no,sheet_no,branch_no,special_type,clspp_flag,item_clsno,pro_des,\r\n" +
                                 "                                discount,limit_amt,limit_qty,give_type\r\n" +
                                 "                                from t_rm_promotion_rule\r\n" +
                                 "                                where sheet_no = @sheet_no and approve_flag = '1' \r\n" +
-                                "                                and datetime(strftime('%Y-%m-%d 00:00:00', 'now'),'localtime') between start_date and end_date ";
+                                "                                and strftime('%Y-%m-%d 00:00:00', 'now','localtime') between start_date and end_date ";
 
             t_rm_promotion_rule promote = null;
 
@@ -684,7 +684,7 @@ namespace iShop4POS.DAL
                                 "                                discount,limit_amt,limit_qty,give_type\r\n" +
                                 "                                from t_rm_promotion_rule\r\n" +
                                 "                                where approve_flag = '1' \r\n" +
-                                "                                and datetime(strftime('%Y-%m-%d 00:00:00', 'now'),'localtime') between start_date and end_date";
+                                "                                and strftime('%Y-%m-%d 00:00:00', 'now','localtime') between start_date and end_date";
 
             List<t_rm_promotion_rule> results = new List<t_rm_promotion_rule>();
             try
