@@ -174,10 +174,11 @@ namespace iShop4POS.DAL
         public void SaveTempPayRow(List<t_rm_payflow> listPayflow)
         {
             string strSQL = "delete from t_cur_payflow";
-            // The delete and the inserts share one transaction. A failure partway through leaves
-            // the table and the saved payment lines out of step, because the transaction is
-            // neither committed nor rolled back here.
+            // The delete and the inserts share one transaction. A failure partway through rolls
+            // it back, so the table keeps the saved payment lines it had.
             SQLiteTransaction trans = dbPosSale.BeginTransaction();
+            try
+            {
             SQLiteCommand cmd = new SQLiteCommand(strSQL, dbPosSale);
             cmd.ExecuteNonQuery();
 
@@ -198,6 +199,16 @@ namespace iShop4POS.DAL
             }
 
             trans.Commit();
+            }
+            catch
+            {
+                trans.Rollback();
+                throw;
+            }
+            finally
+            {
+                trans.Dispose();
+            }
         }
         public List<t_rm_payflow> GetTempPayRow()
         {
