@@ -537,6 +537,12 @@ namespace iShop4POS.Tests
             Assert.Equal(new[] { 7.5m, 8.5m }, limited.Select(l => l.sale_price));
             Assert.Equal(39.5m, limited.Sum(l => l.sale_money));
 
+            // the first line lowered to 2 leaves 1 of the limit: the second line is split, and only that unit keeps the special price
+            limited[0].sale_qnty = 2;
+            PromotionHelper.ExecResultOfReduce(limited, null, null, null, null, limited[0]);
+            Assert.Equal(new[] { 2m, 1m, 1m }, limited.Select(l => l.sale_qnty));
+            Assert.Equal(new[] { 7.5m, 8.5m, 7.5m }, limited.Select(l => l.sale_price));
+
             Assert.False(PromotionHelper.ExecResultOfAdd(limited, null, null, null, null, limited[0], Plan("PL3", "PS", "A", "R1", "7.5"), null));
         }
 
@@ -551,6 +557,21 @@ namespace iShop4POS.Tests
             List<t_rm_saleflow> fs = new List<t_rm_saleflow> { Line("10001", 20m, 1), Line("20001", 120m, 1) };
             Assert.True(PromotionHelper.ExecResultOfTOT(fs, PromotionHelper.GetALLModel(fs, false, true), null, null, null, Plan("PL5", "FS", "A", "R1", "30", "T1", "60"), null, 0));
             Assert.Equal(new[] { 0m, 80m }, fs.Select(l => l.sale_money));
+
+            // used up before the last row: applied all the same, the last row untouched
+            List<t_rm_saleflow> early = new List<t_rm_saleflow> { Line("10001", 20m, 1), Line("20001", 50m, 1), Line("10002", 8.5m, 1) };
+            Assert.True(PromotionHelper.ExecResultOfTOT(early, PromotionHelper.GetALLModel(early, false, true), null, null, null, Plan("PL6", "FR", "A", "R1", "30"), null, 0));
+            Assert.Equal(new[] { 0m, 40m, 8.5m }, early.Select(l => l.sale_money));
+        }
+
+        [Fact]
+        public void RuleCondition_JoinedByAnd_FailsWhenEitherCheckFails()
+        {
+            LogicalExpression special = null;
+            Dictionary<string, string> parms = new Dictionary<string, string> { { "T1", "5" }, { "T2", "3" }, { "T3", "10" } };
+            Assert.False(PromotionHelper.JudgeCondition(null, null, null, null, null, null, "T1>=T2&T1>=T3", parms, ref special));
+            parms["T3"] = "4";
+            Assert.True(PromotionHelper.JudgeCondition(null, null, null, null, null, null, "T1>=T2&T1>=T3", parms, ref special));
         }
         #endregion
     }
