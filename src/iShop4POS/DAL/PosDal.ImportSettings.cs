@@ -43,8 +43,8 @@ namespace iShop4POS.DAL
                 // In full mode the table is always cleared, so an empty source leaves it empty.
                 if (!isAll)
                 {
-                    SQLiteDataReader iTime = sqlLitehelper.QueryReader("select 1 from t_sys_pos_status");
-                    if (iTime != null && iTime.HasRows)
+                    SQLiteDataReader liteReader = sqlLitehelper.QueryReader("select 1 from t_sys_pos_status");
+                    if (liteReader != null && liteReader.HasRows)
                     {
                         dbPosItem.ExecuteSql(sqlLiteTrans, "delete from t_sys_pos_status");
                     }
@@ -120,8 +120,8 @@ namespace iShop4POS.DAL
 
                 if (!isAll)
                 {
-                    SQLiteDataReader iTime = sqlLitehelper.QueryReader("select 1 from t_sys_operator");
-                    if (iTime != null && iTime.HasRows)
+                    SQLiteDataReader liteReader = sqlLitehelper.QueryReader("select 1 from t_sys_operator");
+                    if (liteReader != null && liteReader.HasRows)
                     {
                         dbPosItem.ExecuteSql(sqlLiteTrans, "delete from t_sys_operator");
                     }
@@ -161,8 +161,8 @@ namespace iShop4POS.DAL
                 //售货员表导入
                 if (!isAll)
                 {
-                    SQLiteDataReader iTime = sqlLitehelper.QueryReader("select 1 from t_rm_saleman");
-                    if (iTime != null && iTime.HasRows)
+                    SQLiteDataReader liteReader = sqlLitehelper.QueryReader("select 1 from t_rm_saleman");
+                    if (liteReader != null && liteReader.HasRows)
                     {
                         dbPosItem.ExecuteSql(sqlLiteTrans, "delete from t_rm_saleman");
                     }
@@ -224,8 +224,8 @@ namespace iShop4POS.DAL
 
                 if (!isAll)
                 {
-                    SQLiteDataReader iTime = sqlLitehelper.QueryReader("select 1 from t_sys_system");
-                    if (iTime != null && iTime.HasRows)
+                    SQLiteDataReader liteReader = sqlLitehelper.QueryReader("select 1 from t_sys_system");
+                    if (liteReader != null && liteReader.HasRows)
                     {
                         dbPosItem.ExecuteSql(sqlLiteTrans, "delete from t_sys_system");
                     }
@@ -257,8 +257,8 @@ namespace iShop4POS.DAL
                 //门店参数
                 if (!isAll)
                 {
-                    SQLiteDataReader iTime = sqlLitehelper.QueryReader("select 1 from t_sys_branch_option");
-                    if (iTime != null && iTime.HasRows)
+                    SQLiteDataReader liteReader = sqlLitehelper.QueryReader("select 1 from t_sys_branch_option");
+                    if (liteReader != null && liteReader.HasRows)
                     {
                         dbPosItem.ExecuteSql(sqlLiteTrans, "delete from t_sys_branch_option");
                     }
@@ -316,8 +316,8 @@ namespace iShop4POS.DAL
 
                 if (!isAll)
                 {
-                    SQLiteDataReader iTime = sqlLitehelper.QueryReader("select 1 from t_bd_payment_info");
-                    if (iTime != null && iTime.HasRows)
+                    SQLiteDataReader liteReader = sqlLitehelper.QueryReader("select 1 from t_bd_payment_info");
+                    if (liteReader != null && liteReader.HasRows)
                     {
                         dbPosItem.ExecuteSql(sqlLiteTrans, "delete from t_bd_payment_info");
                     }
@@ -374,8 +374,8 @@ namespace iShop4POS.DAL
 
                 if (!isAll)
                 {
-                    SQLiteDataReader iTime = sqlLitehelper.QueryReader("select 1 from t_bd_base_code");
-                    if (iTime != null && iTime.HasRows)
+                    SQLiteDataReader liteReader = sqlLitehelper.QueryReader("select 1 from t_bd_base_code");
+                    if (liteReader != null && liteReader.HasRows)
                     {
                         dbPosItem.ExecuteSql(sqlLiteTrans, "delete from t_bd_base_code");
                     }
