@@ -280,10 +280,9 @@ namespace iShop4POS
 
             if (RetailGlobal.IsVipNoInvisible)
             {
-                const string XX = "*";
                 // The card number is replaced by the same number of '*' characters. For example, 8
                 // digits become "********". This masked value is what gets printed below.
-                vipCardNo = XX.PadLeft((vipCardNo.Length < 0 ? 0 : vipCardNo.Length), '*');
+                vipCardNo = "*".PadLeft((vipCardNo.Length < 0 ? 0 : vipCardNo.Length), '*');
             }
 
             string name;

@@ -938,7 +938,6 @@ namespace iShop4POS
                 res = res + " ";
             }
             res = res + souceStr;
-            Encoding.Default.GetByteCount(res);
             // Walks back from the end, keeping characters while their byte count fits cutNum.
             int start = res.Length;
             int bytes = 0;   // 已保留字节数
