@@ -434,7 +434,7 @@ namespace iShop4POS.DAL
         #region 客显设置
         public List<t_sys_pos_display> GetListPosDisplay()
         {
-            List<t_sys_pos_display> printerList = new List<t_sys_pos_display>();
+            List<t_sys_pos_display> displayList = new List<t_sys_pos_display>();
             // Each row of the display table becomes one customer display entry, in no set order.
             string strSql = "select * from t_sys_pos_display";
 
@@ -443,39 +443,39 @@ namespace iShop4POS.DAL
                 SQLiteDataReader sqlRead = dbPosItem.QueryReader(strSql);
                 while (sqlRead.Read())
                 {
-                    t_sys_pos_display posPrinter = new t_sys_pos_display();
-                    posPrinter.dev_name = sqlRead["dev_name"].ToString().Trim();
-                    posPrinter.dev_std = Convert.ToInt16(sqlRead["dev_std"]);
-                    posPrinter.port_type = sqlRead["port_type"].ToString().Trim();
-                    posPrinter.baudrate = Convert.ToInt32(sqlRead["baudrate"]);
-                    posPrinter.parity = sqlRead["parity"].ToString().Trim();
-                    posPrinter.databit = Convert.ToInt16(sqlRead["databit"]);
-                    posPrinter.stopbit = Convert.ToInt16(sqlRead["stopbit"]);
-                    posPrinter.flag_dtr = Convert.ToInt16(sqlRead["flag_dtr"]);
-                    posPrinter.flag_rts = Convert.ToInt16(sqlRead["flag_rts"]);
-                    posPrinter.disp_lines = Convert.ToInt16(sqlRead["disp_lines"]);
-                    posPrinter.disp_lang = sqlRead["disp_lang"].ToString().Trim();
-                    posPrinter.disp_length = Convert.ToInt16(sqlRead["disp_length"]);
-                    posPrinter.init_cmd = sqlRead["init_cmd"].ToString().Trim();
-                    posPrinter.disp_cmd_10 = sqlRead["disp_cmd_10"].ToString().Trim();
-                    posPrinter.disp_cmd_11 = sqlRead["disp_cmd_11"].ToString().Trim();
-                    posPrinter.disp_cmd_12 = sqlRead["disp_cmd_12"].ToString().Trim();
-                    posPrinter.disp_cmd_20 = sqlRead["disp_cmd_20"].ToString().Trim();
-                    posPrinter.disp_cmd_21 = sqlRead["disp_cmd_21"].ToString().Trim();
-                    posPrinter.disp_cmd_22 = sqlRead["disp_cmd_22"].ToString().Trim();
+                    t_sys_pos_display posDisplay = new t_sys_pos_display();
+                    posDisplay.dev_name = sqlRead["dev_name"].ToString().Trim();
+                    posDisplay.dev_std = Convert.ToInt16(sqlRead["dev_std"]);
+                    posDisplay.port_type = sqlRead["port_type"].ToString().Trim();
+                    posDisplay.baudrate = Convert.ToInt32(sqlRead["baudrate"]);
+                    posDisplay.parity = sqlRead["parity"].ToString().Trim();
+                    posDisplay.databit = Convert.ToInt16(sqlRead["databit"]);
+                    posDisplay.stopbit = Convert.ToInt16(sqlRead["stopbit"]);
+                    posDisplay.flag_dtr = Convert.ToInt16(sqlRead["flag_dtr"]);
+                    posDisplay.flag_rts = Convert.ToInt16(sqlRead["flag_rts"]);
+                    posDisplay.disp_lines = Convert.ToInt16(sqlRead["disp_lines"]);
+                    posDisplay.disp_lang = sqlRead["disp_lang"].ToString().Trim();
+                    posDisplay.disp_length = Convert.ToInt16(sqlRead["disp_length"]);
+                    posDisplay.init_cmd = sqlRead["init_cmd"].ToString().Trim();
+                    posDisplay.disp_cmd_10 = sqlRead["disp_cmd_10"].ToString().Trim();
+                    posDisplay.disp_cmd_11 = sqlRead["disp_cmd_11"].ToString().Trim();
+                    posDisplay.disp_cmd_12 = sqlRead["disp_cmd_12"].ToString().Trim();
+                    posDisplay.disp_cmd_20 = sqlRead["disp_cmd_20"].ToString().Trim();
+                    posDisplay.disp_cmd_21 = sqlRead["disp_cmd_21"].ToString().Trim();
+                    posDisplay.disp_cmd_22 = sqlRead["disp_cmd_22"].ToString().Trim();
                     // As with the printer, a null in a numeric column throws on conversion.
-                    posPrinter.disp_light = Convert.ToInt16(sqlRead["disp_light"]);
-                    posPrinter.disp_black = sqlRead["disp_black"].ToString().Trim();
-                    posPrinter.disp_price = sqlRead["disp_price"].ToString().Trim();
-                    posPrinter.disp_total = sqlRead["disp_total"].ToString().Trim();
-                    posPrinter.disp_paid = sqlRead["disp_paid"].ToString().Trim();
-                    posPrinter.disp_chge = sqlRead["disp_chge"].ToString().Trim();
-                    posPrinter.func_sound = Convert.ToInt16(sqlRead["func_sound"]);
-                    posPrinter.sound_cmd1 = sqlRead["sound_cmd1"].ToString().Trim();
-                    posPrinter.sound_cmd2 = sqlRead["sound_cmd2"].ToString().Trim();
-                    posPrinter.sound_cmd3 = sqlRead["sound_cmd3"].ToString().Trim();
+                    posDisplay.disp_light = Convert.ToInt16(sqlRead["disp_light"]);
+                    posDisplay.disp_black = sqlRead["disp_black"].ToString().Trim();
+                    posDisplay.disp_price = sqlRead["disp_price"].ToString().Trim();
+                    posDisplay.disp_total = sqlRead["disp_total"].ToString().Trim();
+                    posDisplay.disp_paid = sqlRead["disp_paid"].ToString().Trim();
+                    posDisplay.disp_chge = sqlRead["disp_chge"].ToString().Trim();
+                    posDisplay.func_sound = Convert.ToInt16(sqlRead["func_sound"]);
+                    posDisplay.sound_cmd1 = sqlRead["sound_cmd1"].ToString().Trim();
+                    posDisplay.sound_cmd2 = sqlRead["sound_cmd2"].ToString().Trim();
+                    posDisplay.sound_cmd3 = sqlRead["sound_cmd3"].ToString().Trim();
 
-                    printerList.Add(posPrinter);
+                    displayList.Add(posDisplay);
                 }
                 sqlRead.Close();
             }
@@ -483,7 +483,7 @@ namespace iShop4POS.DAL
             {
                 throw new Exception(ex.Message);
             }
-            return printerList;
+            return displayList;
         }
 
         /// <summary>
@@ -493,7 +493,7 @@ namespace iShop4POS.DAL
         public t_sys_pos_display GetPosDisplay(string custDisplayer)
         {
             // Stays null when no display has that name, so callers must check for null.
-            t_sys_pos_display posPrinter = null;
+            t_sys_pos_display posDisplay = null;
             string strSql = "select * from t_sys_pos_display where dev_name = @devName";
             try
             {
@@ -504,36 +504,36 @@ namespace iShop4POS.DAL
                 // Only the first row with that dev_name is read.
                 if (sqlRead.Read())
                 {
-                    posPrinter = new t_sys_pos_display();
-                    posPrinter.dev_name = sqlRead["dev_name"].ToString().Trim();
-                    posPrinter.dev_std = Convert.ToInt16(sqlRead["dev_std"]);
-                    posPrinter.port_type = sqlRead["port_type"].ToString().Trim();
-                    posPrinter.baudrate = Convert.ToInt32(sqlRead["baudrate"]);
-                    posPrinter.parity = sqlRead["parity"].ToString().Trim();
-                    posPrinter.databit = Convert.ToInt16(sqlRead["databit"]);
-                    posPrinter.stopbit = Convert.ToInt16(sqlRead["stopbit"]);
-                    posPrinter.flag_dtr = Convert.ToInt16(sqlRead["flag_dtr"]);
-                    posPrinter.flag_rts = Convert.ToInt16(sqlRead["flag_rts"]);
-                    posPrinter.disp_lines = Convert.ToInt16(sqlRead["disp_lines"]);
-                    posPrinter.disp_lang = sqlRead["disp_lang"].ToString().Trim();
-                    posPrinter.disp_length = Convert.ToInt16(sqlRead["disp_length"]);
-                    posPrinter.init_cmd = sqlRead["init_cmd"].ToString().Trim();
-                    posPrinter.disp_cmd_10 = sqlRead["disp_cmd_10"].ToString().Trim();
-                    posPrinter.disp_cmd_11 = sqlRead["disp_cmd_11"].ToString().Trim();
-                    posPrinter.disp_cmd_12 = sqlRead["disp_cmd_12"].ToString().Trim();
-                    posPrinter.disp_cmd_20 = sqlRead["disp_cmd_20"].ToString().Trim();
-                    posPrinter.disp_cmd_21 = sqlRead["disp_cmd_21"].ToString().Trim();
-                    posPrinter.disp_cmd_22 = sqlRead["disp_cmd_22"].ToString().Trim();
-                    posPrinter.disp_light = Convert.ToInt16(sqlRead["disp_light"]);
-                    posPrinter.disp_black = sqlRead["disp_black"].ToString().Trim();
-                    posPrinter.disp_price = sqlRead["disp_price"].ToString().Trim();
-                    posPrinter.disp_total = sqlRead["disp_total"].ToString().Trim();
-                    posPrinter.disp_paid = sqlRead["disp_paid"].ToString().Trim();
-                    posPrinter.disp_chge = sqlRead["disp_chge"].ToString().Trim();
-                    posPrinter.func_sound = Convert.ToInt16(sqlRead["func_sound"]);
-                    posPrinter.sound_cmd1 = sqlRead["sound_cmd1"].ToString().Trim();
-                    posPrinter.sound_cmd2 = sqlRead["sound_cmd2"].ToString().Trim();
-                    posPrinter.sound_cmd3 = sqlRead["sound_cmd3"].ToString().Trim();
+                    posDisplay = new t_sys_pos_display();
+                    posDisplay.dev_name = sqlRead["dev_name"].ToString().Trim();
+                    posDisplay.dev_std = Convert.ToInt16(sqlRead["dev_std"]);
+                    posDisplay.port_type = sqlRead["port_type"].ToString().Trim();
+                    posDisplay.baudrate = Convert.ToInt32(sqlRead["baudrate"]);
+                    posDisplay.parity = sqlRead["parity"].ToString().Trim();
+                    posDisplay.databit = Convert.ToInt16(sqlRead["databit"]);
+                    posDisplay.stopbit = Convert.ToInt16(sqlRead["stopbit"]);
+                    posDisplay.flag_dtr = Convert.ToInt16(sqlRead["flag_dtr"]);
+                    posDisplay.flag_rts = Convert.ToInt16(sqlRead["flag_rts"]);
+                    posDisplay.disp_lines = Convert.ToInt16(sqlRead["disp_lines"]);
+                    posDisplay.disp_lang = sqlRead["disp_lang"].ToString().Trim();
+                    posDisplay.disp_length = Convert.ToInt16(sqlRead["disp_length"]);
+                    posDisplay.init_cmd = sqlRead["init_cmd"].ToString().Trim();
+                    posDisplay.disp_cmd_10 = sqlRead["disp_cmd_10"].ToString().Trim();
+                    posDisplay.disp_cmd_11 = sqlRead["disp_cmd_11"].ToString().Trim();
+                    posDisplay.disp_cmd_12 = sqlRead["disp_cmd_12"].ToString().Trim();
+                    posDisplay.disp_cmd_20 = sqlRead["disp_cmd_20"].ToString().Trim();
+                    posDisplay.disp_cmd_21 = sqlRead["disp_cmd_21"].ToString().Trim();
+                    posDisplay.disp_cmd_22 = sqlRead["disp_cmd_22"].ToString().Trim();
+                    posDisplay.disp_light = Convert.ToInt16(sqlRead["disp_light"]);
+                    posDisplay.disp_black = sqlRead["disp_black"].ToString().Trim();
+                    posDisplay.disp_price = sqlRead["disp_price"].ToString().Trim();
+                    posDisplay.disp_total = sqlRead["disp_total"].ToString().Trim();
+                    posDisplay.disp_paid = sqlRead["disp_paid"].ToString().Trim();
+                    posDisplay.disp_chge = sqlRead["disp_chge"].ToString().Trim();
+                    posDisplay.func_sound = Convert.ToInt16(sqlRead["func_sound"]);
+                    posDisplay.sound_cmd1 = sqlRead["sound_cmd1"].ToString().Trim();
+                    posDisplay.sound_cmd2 = sqlRead["sound_cmd2"].ToString().Trim();
+                    posDisplay.sound_cmd3 = sqlRead["sound_cmd3"].ToString().Trim();
                 }
                 sqlRead.Close();
             }
@@ -541,7 +541,7 @@ namespace iShop4POS.DAL
             {
                 throw new Exception(ex.Message);
             }
-            return posPrinter;
+            return posDisplay;
         }
         #endregion
     }
