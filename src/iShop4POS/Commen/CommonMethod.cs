@@ -196,20 +196,21 @@ namespace iShop4POS.Commen
             // starting value can fall on different days. LaunDay's starting value is always
             // overwritten below.
             ChineseCalendar clander = new ChineseCalendar(DateTime.Now);
-            string year = clander.ChineseYear.ToString();
             string month = clander.ChineseMonth.ToString();
-            // Month and day are zero-padded so the string reads as yyyy-MM-dd, e.g. year 2024,
-            // month 3, day 7 gives "2024-03-07".
+            // Month and day are zero-padded so the string reads as yyyy-MM-dd, e.g. month 3, day 7
+            // gives "2000-03-07".
             if (clander.ChineseMonth < 10)
                 month = string.Format("0{0}", clander.ChineseMonth);
 
             string day = clander.ChineseDay.ToString();
             if (clander.ChineseDay < 10)
                 day = string.Format("0{0}", clander.ChineseDay);
-            // The lunar year, month and day are packed into a Gregorian DateTime, so the result is
-            // only a carrier for those three numbers, not a real calendar date. Convert.ToDateTime
-            // throws when the lunar day does not exist in that Gregorian month, e.g. lunar 2-30.
-            LaunDay = Convert.ToDateTime(string.Format("{0}-{1}-{2}", year, month, day));
+            // The lunar month and day are packed into a Gregorian DateTime, so the result is only a
+            // carrier for those two numbers, not a real calendar date. The carrier year is the leap
+            // year 2000, so lunar 2-29 has a Gregorian form. Lunar 2-30 has none and gives
+            // DateTime.MaxValue, whose 12-31 is no lunar birthday.
+            if (!DateTime.TryParse(string.Format("2000-{0}-{1}", month, day), out LaunDay))
+                LaunDay = DateTime.MaxValue;
             return LaunDay;
         }
     }
