@@ -26,6 +26,7 @@ namespace iShop4POS.Tests
             Assert.Equal(0L, Convert.ToInt64(RetailGlobal.Bll.dbPosItem.GetSingle("select count(*) from t_bd_item_info")));
             Assert.True(RetailGlobal.Bll.AddMostPosFuncKey());
             Assert.Equal("plu", RetailGlobal.Bll.GetFuncKeys(true)["enter"].func_id);
+            Assert.True(RetailGlobal.Bll.dbOpen());      // again, on the open stores
         }
 
         [Fact]

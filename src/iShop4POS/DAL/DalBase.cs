@@ -80,20 +80,20 @@ namespace iShop4POS.DAL
                 //创建资料库
                 isCreateTable = !File.Exists(_dbPosSaleFileName);
 
+                // dbOpen may be called again on an instance that is already open; closing sale.db
+                // first lets its connection string be set and Open below succeed, where both would
+                // fail on a connection that is already open.
+                if (_dbPosSale.State != ConnectionState.Closed)          //如果资料库打开则关闭
+                {
+                    _dbPosSale.Close();
+                }
+
                 //初始化本地资料库
                 _dbPosItem.ConnectionString = "Data Source=" + _dbPosItemFileName + ";Emulator=True;Encoding=UTF8;";
                 // NewDatabase is set to True only when sale.db did not exist a moment earlier, so
                 // the flag follows the file check just above; move that check and the flag no
                 // longer matches the disk.
                 _dbPosSale.ConnectionString = "Data Source=" + _dbPosSaleFileName + ";NewDatabase=" + isCreateTable.ToString() + ";Emulator=True;Encoding=UTF8;";
-
-                // dbOpen may be called again on an instance that is already open; closing sale.db
-                // first lets Open below succeed instead of failing on a connection that is already
-                // open.
-                if (_dbPosSale.State != ConnectionState.Closed)          //如果资料库打开则关闭
-                {
-                    _dbPosSale.Close();
-                }
 
                 //初始化本地商品资料库 item.db
                 _dbPosItem.OpenLite();
