@@ -17,7 +17,7 @@ namespace iShop4POS
         /// </summary>
         private void FunKeyVipSale()
         {
-            if (_posState != PosOpState.NORMAL || _curSaleWay != PosSaleWay.Sale)
+            if (_posState != PosOpState.NORMAL)
             {
 
                 ShowMessage(Language.GetString("#0022"));
@@ -148,7 +148,7 @@ namespace iShop4POS
             }
 
             string vipCardNo;
-            if (RetailGlobal.VipSavCardType.ToUpper() == "IC卡")
+            if ((RetailGlobal.IsVipMultiType ? RetailGlobal.VipCardType : RetailGlobal.VipSavCardType).ToUpper() == "IC卡")
             {
                 vipCardNo = "";
                 if (MessageBox.Show(Language.GetString("#0440"), RetailGlobal.AppTitle,

@@ -187,6 +187,32 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void MemberCard_ChosenAsAChipCard_GoesToTheReader_AndIsTakenOnThePayScreen()
+        {
+            RetailGlobal.IsVipMultiType = true;                             // several card types: "No" is the chip card
+            try
+            {
+                Ui.Answer(f => f.DialogResult = DialogResult.No);
+                Ok();                                                       // #0440: put the card on the reader
+                Ok();                                                       // #0441: this till has no reader
+                Ui.Type(_main, "m");
+            }
+            finally
+            {
+                RetailGlobal.IsVipMultiType = false;
+            }
+            Assert.True(Seen.StartsWith("[" + Language.GetString("#0440") + "],[" + Language.GetString("#0441") + "] |"), Seen);
+
+            Answer(f => Ui.Field<Button>(f, "btnOk").PerformClick(), Texts()); // a return: FrmReturnMemo, cash
+            Ui.Answer(f => f.DialogResult = DialogResult.No);              // without a receipt
+            Ui.Type(_main, "a");
+            Sell("10001");
+            Answer(Texts("txtCardNo", "V0001"), "GetCardNo");
+            Ui.Type(_main, "m");
+            Assert.True(Ui.Field<bool>(_main, "_vipSaleState") && Ui.Field<List<t_rm_saleflow>>(_main, "_listSaleFlow").Count == 1 && Ui.Unanswered.Count == 0, Seen);
+        }
+
+        [Fact]
         public void TopUp_FromTheMemberMenu_RaisesTheBalanceAtTheOffice()
         {
             decimal before = Balance("V0002");
