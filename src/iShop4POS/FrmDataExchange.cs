@@ -433,6 +433,7 @@ namespace iShop4POS
 					RetailGlobal.Bll.ImportVipTypeInfo(dbFile, isAll);
 
 					//下载会员信息
+					breakPoint = breakPointList.ContainsKey("t_rm_vip_info") ? breakPointList["t_rm_vip_info"] : 0;
 					DataTable vipInfo = _ws.GetZipVipInfo(RetailGlobal.BranchNo, RetailGlobal.PosId, isAll, breakPoint);
 					RetailGlobal.Bll.ImportVipInfo(dbFile, isAll, vipInfo);
 
