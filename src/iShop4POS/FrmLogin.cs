@@ -391,11 +391,11 @@ namespace iShop4POS
                                 {
                                     if (now.TimeOfDay > startTime.TimeOfDay)
                                     {
-                                        tmpShiftDay = now.Date.AddDays(-1).ToString("yyyyMMdd");
+                                        tmpShiftDay = now.ToString("yyyyMMdd");
                                     }
                                     if (now.TimeOfDay < endTime.TimeOfDay)
                                     {
-                                        tmpShiftDay = now.ToString("yyyyMMdd");
+                                        tmpShiftDay = now.Date.AddDays(-1).ToString("yyyyMMdd");
                                     }
 
                                 }

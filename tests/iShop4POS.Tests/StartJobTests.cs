@@ -156,6 +156,28 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void Login_DatesANightShift_ByTheDayItStarts_BeforeAndAfterMidnight()
+        {
+            // shift 4 runs from day 1 into day 2 (the others are off: their hour is 0); now is in it,
+            // before midnight from a minute ago to 01:00, or after midnight from 23:00 to 03:00
+            DateTime now = DateTime.Now;
+            bool beforeMidnight = now.Hour >= 2;
+            RetailGlobal.IsShiftCtrl = true;
+            RetailGlobal.ShiftStartTimeR = beforeMidnight ? new DateTime(2000, 1, 1).Add(now.TimeOfDay).AddMinutes(-1) : new DateTime(2000, 1, 1, 23, 0, 0);
+            RetailGlobal.ShiftEndTimeR = new DateTime(2000, 1, 2, beforeMidnight ? 1 : 3, 0, 0);
+            try
+            {
+                ShowLogin();
+            }
+            finally
+            {
+                RetailGlobal.IsShiftCtrl = false;
+                RetailGlobal.ShiftStartTimeR = RetailGlobal.ShiftEndTimeR = default(DateTime);
+            }
+            Assert.Equal(now.Date.AddDays(beforeMidnight ? 0 : -1).ToString("yyyyMMdd") + "4", RetailGlobal.ShiftNumber);
+        }
+
+        [Fact]
         public void LoginWithF2_TheDownloadEndsItselfWhileTheLoginIsActive()
         {
             List<string> opened = new List<string>();
