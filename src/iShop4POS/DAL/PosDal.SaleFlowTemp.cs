@@ -101,9 +101,9 @@ namespace iShop4POS.DAL
             }
             else
             {
-                // The sum is parsed as an integer, so a fractional total such as 1.5 makes the
-                // parse throw.
-                returnCount = int.Parse(objReturnNum.ToString());//已售出
+                // A fractional total such as 1.5 is rounded to a whole number, as in
+                // GetSaleBillItemNum.
+                returnCount = Convert.ToInt32(objReturnNum);//已售出
             }
 
             return returnCount;
