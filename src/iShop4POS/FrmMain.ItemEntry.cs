@@ -274,8 +274,8 @@ namespace iShop4POS
                         }
                     }
                 }
-                //验证退货单里这次退货的累加数
-                if (retQty >= maxQty)
+                //验证这次退货的累加数：maxQty 已减去退货单保存的退货数
+                if (reInQty >= maxQty)
                 {
                     ShowMessage(Language.GetString("#0148"));
                     return -1;
@@ -383,10 +383,11 @@ namespace iShop4POS
                     {
                         if (itemNo.item_no == newSaleflow.item_no)
                         {
-                            // Merging goes through FunKeyNum, which raises the first matching
-                            // line's quantity by one. Nothing is added or printed here, and the
-                            // method returns at once.
-                            _inputText = (itemNo.sale_qnty + 1).ToString();
+                            // Merging goes through FunKeyNum on the first matching line, which
+                            // it selects, and raises its quantity by the scanned quantity.
+                            // Nothing is added or printed here, and the method returns at once.
+                            bindingSaleFlow.Position = _listSaleFlow.IndexOf(itemNo);
+                            _inputText = (itemNo.sale_qnty + newSaleflow.sale_qnty).ToString();
                             FunKeyNum();
                             return 0;
                         }
@@ -424,9 +425,9 @@ namespace iShop4POS
                     return -1;
                 }
             }
-            if (CurSaleWay == PosSaleWay.Sale && isBarCode && !RetailGlobal.IsPluBarWght)  //销售有带重量且重量固定的商品
+            if (isBarCode && !RetailGlobal.IsPluBarWght)  //销售或退货有带重量且重量固定的商品
             {
-                // A price of 0 becomes 1 only on barcode sale lines, because the price is used as
+                // A price of 0 becomes 1 only on barcode lines, because the price is used as
                 // a divisor or multiplier just below.
                 if (newSaleflow.sale_price == 0)
                 {
@@ -441,9 +442,9 @@ namespace iShop4POS
                 newSaleflow.flow_id = bindingSaleFlow.Count + 1;
                 bindingSaleFlow.Add(newSaleflow);
                 bindingSaleFlow.MoveLast();
-                SaleQtyAddInPLU(_listSaleFlow, newSaleflow, 1);
+                if (CurSaleWay == PosSaleWay.Sale) SaleQtyAddInPLU(_listSaleFlow, newSaleflow, 1);
             }
-            else if (CurSaleWay == PosSaleWay.Sale && isBarCode && RetailGlobal.IsPluBarWght)  //销售有带重量且重量是变化的
+            else if (isBarCode && RetailGlobal.IsPluBarWght)  //销售或退货有带重量且重量是变化的
             {
                 if (newSaleflow.sale_price == 0)
                 {
@@ -456,7 +457,7 @@ namespace iShop4POS
                 newSaleflow.flow_id = bindingSaleFlow.Count + 1;
                 bindingSaleFlow.Add(newSaleflow);
                 bindingSaleFlow.MoveLast();
-                SaleQtyAddInPLU(_listSaleFlow, newSaleflow, 1);
+                if (CurSaleWay == PosSaleWay.Sale) SaleQtyAddInPLU(_listSaleFlow, newSaleflow, 1);
             }
             else if (!isBarCode) //不是条码的
             {
@@ -781,7 +782,7 @@ namespace iShop4POS
                                         // stock.
                                         if (itemSumQty * itemQtySplit > itemStockQtySplit)
                                         {
-                                            if (RetailGlobal.IsNonStockSale) //是否允许零
+                                            if (!RetailGlobal.IsNonStockSale) //禁止零售
                                             {
                                                     _msgString = string.Format(Language.GetString("#0016"), saleflow.item_no, strItemNoSplit, itemStockQtySplit.ToString("0.00"));
                                                     ShowMessage(_msgString);

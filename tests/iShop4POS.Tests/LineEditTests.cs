@@ -166,6 +166,29 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void ReturnByReceipt_AfterAnEarlierReturn_TakesWhatIsLeft_AndNoMore()
+        {
+            RetailGlobal.Bll.dbPosItem.ExecuteSql("insert or replace into t_sys_system(sys_var_id, sys_var_value) values('pos_ret_more', '1')");   // a receipt may be returned against again
+            Ui.Type(_main, Item(0), Keys.Enter);
+            decimal total;
+            string saleNo = SellForCash(Item(0), out total);   // two of Item(0)
+            for (int i = 0; i < 2; i++)
+            {
+                Click("btnOk");                                   // FrmReturnMemo: cash
+                Ui.Answer(f => f.DialogResult = DialogResult.OK);  // by receipt
+                Click("btnOk", "txtFlowNo", saleNo);              // FrmRetInputFlowNo
+                Click("btnCancel");                               // FrmReturnSelectPLU: no line, they are scanned
+                Ui.Type(_main, "a");
+                Ui.Type(_main, Item(0), Keys.Enter);
+                if (i == 0) Ui.Type(_main, "", Keys.Add, Keys.Space);   // one returned and paid back
+            }
+            Assert.True(1 == Lines.Count, Msg);                   // the one left
+            Ui.Type(_main, Item(0), Keys.Enter);                  // a third would be more than was sold
+            Assert.Empty(Ui.Unanswered);
+            Assert.True(1 == Lines.Count && Msg.EndsWith(Language.GetString("#0148")), Msg);
+        }
+
+        [Fact]
         public void ReturnWithoutReceipt_LeavesTheReceiptChecksOn()
         {
             decimal total;
@@ -174,6 +197,8 @@ namespace iShop4POS.Tests
             Ui.Answer(f => f.DialogResult = DialogResult.No);  // without a receipt
             Ui.Type(_main, "a");
             Ui.Type(_main, Item(1), Keys.Enter);
+            Ui.Type(_main, "22" + Item(1) + "012505", Keys.Enter);   // a scale label of 12.50
+            Assert.True(2 == Lines.Count && 12.5m == Lines[1].sale_money, Msg);
             Ui.Type(_main, "", Keys.Add);                      // paid back
             Ui.Type(_main, "", Keys.Space);
 

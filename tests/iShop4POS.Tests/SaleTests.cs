@@ -53,6 +53,17 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
+        public void SameItemAgain_WithMergingOn_RaisesItsOwnLine()
+        {
+            Gfunc.SetLocalSysParam("pos", "sum_item", "1", RetailGlobal.InitFile);
+            Gfunc.InitSysVar();
+            foreach (string item in new[] { "10001", "10002", "10001" })
+                Ui.Type(_main, item, Keys.Enter);
+            Assert.Empty(Ui.Unanswered);
+            Assert.Equal(new[] { "10001:2", "10002:1" }, Lines.Select(l => l.item_no + ":" + l.sale_qnty.ToString("0")));
+        }
+
+        [Fact]
         public void TypedLineNumberAndCan_RemovesThatLine()
         {
             foreach (string item in new[] { "10001", "10002", "20001" })
@@ -73,6 +84,27 @@ namespace iShop4POS.Tests
             Assert.All(Lines, l => Assert.NotEmpty(l.last_item_name));
             Assert.All(Lines, l => Assert.Equal(new[] { RetailGlobal.SaleMan, RetailGlobal.CashierNo, RetailGlobal.PosId }, new[] { l.sale_man, l.oper_id, l.posid }));   // a held bill's salesman comes from its last line
             Assert.Equal(9.9m, Ui.Call<decimal>(_main, "GetTotalAmt"));
+
+            // a part short of stock where selling short is allowed (the office's nonstock_sale): told, then sold
+            Gfunc.SetLocalSysParam("pos", "pos_chk_stock_qty", "1", RetailGlobal.InitFile);
+            Gfunc.InitSysVar();
+            bool alert = RetailGlobal.IsNonStockAlert;
+            RetailGlobal.IsNonStockAlert = true;
+            string msg = null, shortMsg = null;
+            Office("update t_im_branch_stock set stock_qty = stock_qty - 1000 where item_no = '10002'");
+            try
+            {
+                Ui.Answer(f => { msg = Ui.Field<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; });
+                Ui.Type(_main, "90001", Keys.Enter);
+                shortMsg = string.Format(Language.GetString("#0017"), "90001", "10002", RetailGlobal.ServerBll.GetItemStockQty(RetailGlobal.StoreNo, "10002").ToString("0.00"));
+            }
+            finally
+            {
+                Office("update t_im_branch_stock set stock_qty = stock_qty + 1000 where item_no = '10002'");
+                RetailGlobal.IsNonStockAlert = alert;
+            }
+            Assert.Equal(shortMsg, msg);
+            Assert.Equal(4, Lines.Count);
         }
 
         [Fact]
@@ -109,6 +141,15 @@ namespace iShop4POS.Tests
             Assert.All(Lines, l => Assert.Equal(7.5m, l.sale_price));
             Assert.Equal(15m, Ui.Call<decimal>(_main, "GetTotalAmt"));
             Assert.Equal("2.00", Ui.Field<Label>(_main, "lbBPrefAmt").Text);   // 优惠金额 on the pay panel
+        }
+
+        private static void Office(string sql)
+        {
+            using (System.Data.SQLite.SQLiteConnection office = new System.Data.SQLite.SQLiteConnection("Data Source=" + TestStore.OfficeDb))
+            {
+                office.Open();
+                new System.Data.SQLite.SQLiteCommand(sql, office).ExecuteNonQuery();
+            }
         }
 
         private static string FirstItem()
