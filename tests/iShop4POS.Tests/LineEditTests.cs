@@ -172,20 +172,29 @@ namespace iShop4POS.Tests
             Ui.Type(_main, Item(0), Keys.Enter);
             decimal total;
             string saleNo = SellForCash(Item(0), out total);   // two of Item(0)
-            for (int i = 0; i < 2; i++)
+            Action byReceipt = () =>
             {
                 Click("btnOk");                                   // FrmReturnMemo: cash
                 Ui.Answer(f => f.DialogResult = DialogResult.OK);  // by receipt
                 Click("btnOk", "txtFlowNo", saleNo);              // FrmRetInputFlowNo
                 Click("btnCancel");                               // FrmReturnSelectPLU: no line, they are scanned
                 Ui.Type(_main, "a");
-                Ui.Type(_main, Item(0), Keys.Enter);
-                if (i == 0) Ui.Type(_main, "", Keys.Add, Keys.Space);   // one returned and paid back
-            }
+            };
+            byReceipt();
+            Ui.Type(_main, Item(0), Keys.Enter, Keys.Add, Keys.Space);   // one returned and paid back
+            byReceipt();
+            Ui.Type(_main, Item(0), Keys.Enter);
             Assert.True(1 == Lines.Count, Msg);                   // the one left
             Ui.Type(_main, Item(0), Keys.Enter);                  // a third would be more than was sold
-            Assert.Empty(Ui.Unanswered);
             Assert.True(1 == Lines.Count && Msg.EndsWith(Language.GetString("#0148")), Msg);
+
+            Ui.Type(_main, "", Keys.Back, Keys.Back, Keys.Back, Keys.Back, Keys.Back);
+            Click("btnOK", "txtNumber", "0.5");                  // FrmNum: half of it, so 1.5 are returned
+            Ui.Type(_main, "*", Keys.Add, Keys.Space);
+            byReceipt();
+            Ui.Type(_main, Item(0), Keys.Enter);                  // no whole one is left
+            Assert.Empty(Ui.Unanswered);
+            Assert.True(0 == Lines.Count && Msg.EndsWith(Language.GetString("#0148")), Msg);
         }
 
         [Fact]
