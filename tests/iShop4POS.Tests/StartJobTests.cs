@@ -194,6 +194,7 @@ namespace iShop4POS.Tests
                 guard.Start();
             });
             Ui.Answer(f => { opened.Add(f.GetType().Name); f.DialogResult = DialogResult.Cancel; login.BeginInvoke((Action)(() => login.DialogResult = DialogResult.Cancel)); });
+            Ui.Answer(f => f.DialogResult = DialogResult.Cancel);  // the login, shown again as the sale screen closes, where the check runs before the cancel above
             login.ShowDialog();
             GiveFocus(null);                         // back to the pointer, as the other tests run
             if (login.FormMain != null) _forms.Add(login.FormMain);
