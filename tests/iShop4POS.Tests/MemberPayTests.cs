@@ -187,7 +187,7 @@ namespace iShop4POS.Tests
         }
 
         [Fact]
-        public void MemberCard_ChosenAsAChipCard_GoesToTheReader_AndIsTakenOnThePayScreen()
+        public void MemberCard_ChosenAsAChipCard_GoesToTheReader_AndIsTakenInAReturn()
         {
             RetailGlobal.IsVipMultiType = true;                             // several card types: "No" is the chip card
             try
